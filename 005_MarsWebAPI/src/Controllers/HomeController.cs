@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Http;
+using System.Web.Http.Cors;
+using System.Web.Mvc;
+using Mars.Facade;
+using Mars.Infrastructure;
+using Mars.Model;
+using Mars.WebAPI.Filter;
+using Newtonsoft.Json;
+using Mars.Infrastructure.Cryptography;
+using Mars.Infrastructure.Helpers;
+using System.Web.Http.Description;
+using Mars.Infrastructure.Utilities;
+using System.Net.NetworkInformation;
+
+
+namespace Mars.WebAPI.Controllers
+{
+    public class RSSData
+    {
+        public string Link { set; get; }
+        public string Title { set; get; }
+        public string Description { set; get; }
+    }
+
+    public class LetMeKnowViewModel
+    {
+        public LetMeKnow LetMeKnow { set; get; }
+        public IList<int> LetMeKnowTypes { set; get; }
+
+        public string MemberToken { set; get; }
+    }
+
+    public class PasswordViewModel
+    {
+        public string Member_Id { set; get; }
+        public string CurrentPassword { set; get; }
+        public string NewPassword { set; get; }
+        public string ConfirmPassword { set; get; }
+    }
+
+    public class PersonalSentenceViewModel
+    {
+        public string Member_Id { set; get; }
+        public string Sentence { set; get; }
+    }
+
+    public class HomeController : ApiController
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Web;
+
+namespace Mars.WebAPI.Controllers
+{
+    public class IOViewModel
+    {
+
+    }
+}

@@ -24,9 +24,9 @@ namespace Mars.Infrastructure.Cryptography
             // can open them without a loaded profile.
             cspParams.Flags = CspProviderFlags.UseMachineKeyStore;
             cspParams.ProviderName = "Microsoft Strong Cryptographic Provider";
-            // Grants the IIS_IUSRS group full control of the key container, so web worker
-            // processes can use it.
-            var rule = new CryptoKeyAccessRule("IIS_IUSRS", CryptoKeyRights.FullControl, AccessControlType.Allow);
+            // Grants the IIS_IUSRS group (by its SID, which Mono can map too) full control of the key
+            // container, so web worker processes can use it.
+            var rule = new CryptoKeyAccessRule(new SecurityIdentifier("S-1-5-32-568"), CryptoKeyRights.FullControl, AccessControlType.Allow);
             cspParams.CryptoKeySecurity = new CryptoKeySecurity();
             cspParams.CryptoKeySecurity.SetAccessRule(rule);
             return cspParams;

@@ -1,0 +1,9 @@
+namespace Mars.Infrastructure
+{
+    public class Error
+    {
+        public int Code { get; set; }
+
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mars.Infrastructure
+{
+    /// <summary>
+    /// Marks an entity that a repository and the unit of work handle as a whole.
+    /// </summary>
+    public interface IAggregateRoot
+    {
+    }
+}

@@ -1,0 +1,7 @@
+#!/bin/bash
+# Builds the solution and runs the xunit tests under Mono.
+set -e; cd "$(dirname "$0")/.."
+export MONO_IOMAP=all TMPDIR="${TMPDIR:-/tmp}"
+dotnet build Mars.sln -nologo -v q
+cd tests/Mars.Tests/bin/Debug/net48
+mono runner/xunit.console.exe Mars.Tests.dll -noshadow -parallel none

@@ -6,6 +6,7 @@ namespace Mars.Infrastructure
    public enum MemberImageType
     {
         NotValid,
-        Profile
+        Profile,
+        Small
     }
 }

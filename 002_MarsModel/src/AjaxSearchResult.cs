@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Mars.Infrastructure;
+using Helper = Mars.Infrastructure.Helper;
 
 namespace Mars.Model
 {

@@ -1,7 +1,6 @@
 using Mars.Facade;
 using Mars.Infrastructure;
 using Mars.Infrastructure.Cryptography;
-using Mars.WebAPI.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

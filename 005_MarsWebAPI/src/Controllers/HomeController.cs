@@ -2,28 +2,18 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Cors;
-using System.Web.Mvc;
 using Mars.Facade;
 using Mars.Infrastructure;
 using Mars.Model;
 using Mars.WebAPI.Filter;
 using Newtonsoft.Json;
 using Mars.Infrastructure.Cryptography;
-using Mars.Infrastructure.Helpers;
 using System.Web.Http.Description;
-using Mars.Infrastructure.Utilities;
 using System.Net.NetworkInformation;
 
 
 namespace Mars.WebAPI.Controllers
 {
-    public class RSSData
-    {
-        public string Link { set; get; }
-        public string Title { set; get; }
-        public string Description { set; get; }
-    }
-
     public class LetMeKnowViewModel
     {
         public LetMeKnow LetMeKnow { set; get; }

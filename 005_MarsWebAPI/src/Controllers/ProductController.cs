@@ -2,7 +2,6 @@ using Mars.Facade;
 using Mars.Infrastructure;
 using Mars.Infrastructure.Cryptography;
 using Mars.Model;
-using Microsoft.AspNet.Identity;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

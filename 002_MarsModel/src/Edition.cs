@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    /// <summary>
+    /// One edition of an item, numbered by EditionNo.
+    /// </summary>
+    public class Edition : BaseEntity<int>, IAggregateRoot
+    {
+        public int Edition_Id { get; set; }
+
+        public int EditionNo { get; set; }
+
+        public virtual Item Item { get; set; }
+
+        public virtual IList<Item_Station> Item_Stations { get; set; }
+
+        public virtual IList<StoreQuantity> StoreQuantitys { get; set; }
+
+        public virtual IList<SectionDetail> SectionDetails { get; set; }
+
+        public virtual IList<PeriodicDiscount_Items> PeriodicDiscount_Items { get; set; }
+
+        public virtual IList<OrderItem_Detail> OrderItem_Details { get; set; }
+
+        public virtual IList<Basket> Baskets { get; set; }
+
+        public virtual IList<IODetail> IODetails { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface IBasketRepository : IRepository<Basket, int>, IReadOnlyRepository<Basket, int>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface IContentPageRepository : IRepository<ContentPage, int>, IReadOnlyRepository<ContentPage, int>
+    {
+    }
+}

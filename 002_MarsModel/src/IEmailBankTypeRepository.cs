@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface IEmailBankTypeRepository : IRepository<EmailBankType, int>, IReadOnlyRepository<EmailBankType, int>
+    {
+    }
+}

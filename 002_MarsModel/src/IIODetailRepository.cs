@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface IIODetailRepository : IRepository<IODetail, int>, IReadOnlyRepository<IODetail, int>
+    {
+    }
+}

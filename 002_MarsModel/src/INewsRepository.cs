@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface INewsRepository : IRepository<News, int>, IReadOnlyRepository<News, int>
+    {
+    }
+}

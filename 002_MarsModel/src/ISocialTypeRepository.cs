@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface ISocialTypeRepository : IRepository<SocialType, int>, IReadOnlyRepository<SocialType, int>
+    {
+    }
+}

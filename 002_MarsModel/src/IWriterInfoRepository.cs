@@ -1,0 +1,8 @@
+using Mars.Infrastructure;
+
+namespace Mars.Model
+{
+    public interface IWriterInfoRepository : IRepository<WriterInfo, int>, IReadOnlyRepository<WriterInfo, int>
+    {
+    }
+}

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+
+namespace Mars.Facade
+{
+    public class BasketDTO
+    {
+        public int Basket_Id { get; set; }
+        public int Member_Id { get; set; }
+        public int Item_Id { get; set; }
+        public int Edition_Id { get; set; }
+        public int Quantity { get; set; }
+        public decimal? SalePrice { get; set; }
+        public int DiscountPercent { get; set; }
+        public decimal Discount { get; set; }
+        public decimal PriceWithDiscount { get; set; }
+        public decimal PriceWithDiscountT { get; set; }
+        public decimal TotalPrice { get; set; }
+        public int TotalWeight { get; set; }
+    }
+
+    public class IOHeaderDTO
+    {
+        public int Member_Id { get; set; }
+        public string EncryptedMember_Id { get; set; }
+        public int Address_Id { get; set; }
+        public int Bank_Id { get; set; }
+        public int BonNumber_Id { get; set; }
+        public int SendingType_Id { get; set; }
+        public int PaymentType_Id { get; set; }
+        public int Deliveryscedule_Id { get; set; }
+        public string Desc { get; set; }
+        public string GiftMessage { get; set; }
+        public decimal Discount { get; set; }
+        public decimal OtherCost { get; set; }
+        public decimal Payment { get; set; }
+        public decimal TotalPrice { get; set; }
+        public bool Editable { get; set; }
+        public string BasketCookie { get; set; }
+        public IList<IODetailDTO> IODetails { get; set; }
+    }
+
+    public class IODetailDTO
+    {
+        public int Item_Id { get; set; }
+        public int Edition_Id { get; set; }
+        public int Quantity { get; set; }
+        public decimal Price { get; set; }
+        public int DiscountPercent { get; set; }
+        public decimal RowSum { get; set; }
+    }
+
+    public class EmergencyPayDto
+    {
+    }
+
+    public class SendingCostViewModel
+    {
+        public int SendingType_Id { get; set; }
+        public decimal CostWithDiscount { get; set; }
+    }
+
+    public class BankDTO
+    {
+    }
+
+    public class GiftTextDTO
+    {
+    }
+
+    public class OrderDetailDTO
+    {
+    }
+
+    public class OrderItemDTO
+    {
+    }
+}

@@ -67,6 +67,11 @@ def classes():
 
 
 CLS = classes()
+# members that no code names (beside their own declaration) stay unmapped, keys and foreign keys aside
+CODE = "\n".join(PROP.sub("", read(f)) for d in ("00*", "stubs") for f in glob.glob(os.path.join(ROOT, d, "**/*.cs"), recursive=True))
+USED = set(re.findall(r"\.(\w+)|(\w+)\s*=[^=>]|\"(\w+)[\".]", CODE))
+USED = {w for t in USED for w in t if w}
+USED |= {x for w in re.findall(r"\.(\w+)", read(os.path.join(ROOT, "003_MarsRepositoryEF/EF30BookEntities.sql")).partition(PROCS)[2]) for x in (w, w[:-3])}   # and the procedures' (X_Id: navigation X)
 
 
 def scalar(typ):
@@ -133,24 +138,25 @@ complex_types = sorted({f[1] for f in functions if f[1]})
 cols = {e: [] for e in entities}        # table -> [(column, mariadb type, nullable, is key)]
 for e in entities:
     k = key_of(e)
+    navs = {n for n, t, v in CLS[e] if v and t in entities and n in USED}
     for name, typ, virt in CLS[e]:
         s = scalar(typ)
-        if s:
+        if s and (name in USED or name == k or name[:-3] in navs or name[:-3] in {t for n, t, v in CLS[e] if n in navs}):
             cols[e].append((name, s[0], s[1] and name != k, name == k))
 assocs = []   # dict: name, principal, dependent, pnav, dnav, fkprop (C-side scalar or None), column, mult
 used, one = set(), {}
 for e in sorted(entities):   # one-to-one: the key is the foreign key, the other side holds a reference back
     for nav, target in [(n, t) for n, t, v in CLS[e] if v and t in entities]:
-        back = [n for n, t, v in CLS[target] if v and t == e]
+        back = [n for n, t, v in CLS[target] if v and t == e and n in USED]
         if key_of(e) in (nav + "_Id", target + "_Id") and len(back) == 1:
             one[(e, nav)] = back[0]
             used.add((target, back[0]))
 for e in sorted(entities):
-    refs = [(n, t) for n, t, v in CLS[e] if v and t in entities and (e, n) not in used]
+    refs = [(n, t) for n, t, v in CLS[e] if v and t in entities and (e, n) not in used and n in USED]
     for nav, target in refs:
         inverse = PAIRS.get((e, nav), one.get((e, nav), "?"))
         if inverse == "?":
-            cands = [n for n, t, v in CLS[target] if coll(t) == e and (target, n) not in used]
+            cands = [n for n, t, v in CLS[target] if coll(t) == e and (target, n) not in used and n in USED]
             inverse = cands[0] if len(cands) == 1 and len([r for r in refs if r[1] == target]) == 1 else None
         if inverse:
             used.add((target, inverse))
@@ -166,9 +172,9 @@ many = []
 for e in sorted(entities):
     for nav, typ, v in CLS[e]:
         target = coll(typ)
-        if not target or target not in entities or (e, nav) in used:
+        if not target or target not in entities or (e, nav) in used or nav not in USED:
             continue
-        back = [n for n, t, vv in CLS[target] if coll(t) == e and (target, n) not in used and (target != e or n != nav)]
+        back = [n for n, t, vv in CLS[target] if coll(t) == e and (target, n) not in used and (target != e or n != nav) and n in USED]
         if back:
             used.update({(e, nav), (target, back[0])})
             many.append((e, nav, target, back[0]))
@@ -212,9 +218,10 @@ L.append('</EntityContainer>')
 
 def csdl_props(c, keyname=None):
     out = []
+    mapped = {col[0] for col in cols[c]} if c in cols else USED
     for name, typ, virt in CLS[c]:
         s = scalar(typ)
-        if s:
+        if s and name in mapped:
             nul = '' if s[1] and name != keyname else ' Nullable="false"'
             ident = ' annotation:StoreGeneratedPattern="Identity"' if name == keyname and s[0] != "Guid" else ""
             out.append('<Property Name="%s" %s%s%s />' % (name, SCALARS[s[0]][0], nul, ident))
@@ -297,7 +304,7 @@ L = ['<?xml version="1.0" encoding="utf-8"?>',
      '<EntityContainerMapping StorageEntityContainer="EF30BookModelStoreContainer" CdmEntityContainer="EF30BookEntities">']
 for e in sorted(entities):
     L.append('<EntitySetMapping Name="%s"><EntityTypeMapping TypeName="%s.%s"><MappingFragment StoreEntitySet="%s">' % (e, NS, e, e))
-    L += ['<ScalarProperty Name="%s" ColumnName="%s" />' % (n, n) for n, t, v in CLS[e] if scalar(t)]
+    L += ['<ScalarProperty Name="%s" ColumnName="%s" />' % (n, n) for n, t, v in CLS[e] if scalar(t) and n in {c[0] for c in cols[e]}]
     L.append('</MappingFragment></EntityTypeMapping></EntitySetMapping>')
 for a in assocs:
     if not a["fk"]:

@@ -1,7 +1,8 @@
 #!/bin/bash
-# Builds the solution and runs the xunit tests under Mono.
+# Builds the solution, starts MariaDB with a fresh schema (scripts/db.sh) and runs the xunit tests under Mono.
 set -e; cd "$(dirname "$0")/.."
 export MONO_IOMAP=all TMPDIR="${TMPDIR:-/tmp}"
 dotnet build Mars.sln -nologo -v q
+bash scripts/db.sh
 cd tests/Mars.Tests/bin/Debug/net48
 mono runner/xunit.console.exe Mars.Tests.dll -noshadow -parallel none

@@ -8,6 +8,11 @@ namespace Mars.Repository.EF
     {
         public CampaignDetailRepository(EFUnitOfWork uow) : base(uow) { }
 
+        public override CampaignDetail FindBy(int Id)
+        {
+            return GetObjectSet().FirstOrDefault(it => it.CampaignDetail_Id == Id);
+        }
+
         public override string GetEntitySetName()
         {
             return "CampaignDetail";

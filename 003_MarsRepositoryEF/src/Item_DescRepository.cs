@@ -27,7 +27,7 @@ namespace Mars.Repository.EF
         /// </summary>
         public override Item_Desc FindBy(int Id)
         {
-            return GetObjectSet().FirstOrDefault(it => it.Id == Id);
+            return GetObjectSet().FirstOrDefault(it => it.Desc_Id == Id);
         }
     }
 }

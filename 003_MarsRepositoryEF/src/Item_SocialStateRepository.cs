@@ -25,7 +25,7 @@ namespace Mars.Repository.EF
         public override Item_SocialState FindBy(int Id)
         {
             // Returns null when no row has this Id.
-            return GetObjectSet().FirstOrDefault(it => it.Id == Id);
+            return GetObjectSet().FirstOrDefault(it => it.SocialState_Id == Id);
         }
     }
 }

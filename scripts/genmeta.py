@@ -269,9 +269,7 @@ L = ['<?xml version="1.0" encoding="utf-8"?>',
      '<EntityContainer Name="EF30BookModelStoreContainer">']
 L += ['<EntitySet Name="%s" EntityType="Self.%s" Schema="dbo" />' % (e, e) for e in sorted(entities)]
 L += ['<EntitySet Name="%s" EntityType="Self.%s" Schema="dbo" />' % (l[0], l[0]) for l in links]
-L += ['<AssociationSet Name="{0}" Association="Self.{0}"><End Role="P" EntitySet="{1}" /><End Role="D" EntitySet="{2}" /></AssociationSet>'.format(a["name"], a["principal"], a["dependent"]) for a in assocs]
-for l in links:
-    L += ['<AssociationSet Name="{0}_{1}" Association="Self.{0}_{1}"><End Role="P" EntitySet="{1}" /><End Role="D" EntitySet="{0}" /></AssociationSet>'.format(l[0], x) for x in (l[1], l[2])]
+# no store associations: EF orders the commands from the conceptual ones, MariaDB keeps the foreign keys
 L.append('</EntityContainer>')
 for e in sorted(entities):
     L.append('<EntityType Name="%s"><Key><PropertyRef Name="%s" /></Key>' % (e, key_of(e)))
@@ -283,13 +281,6 @@ for l in links:
     a, b = linkcols(l)
     L.append('<EntityType Name="%s"><Key><PropertyRef Name="%s" /><PropertyRef Name="%s" /></Key><Property Name="%s" Type="%s" Nullable="false" /><Property Name="%s" Type="%s" Nullable="false" /></EntityType>' % (
         l[0], a, b, a, SCALARS[ktype(l[1])][1][6:-1], b, SCALARS[ktype(l[2])][1][6:-1]))
-for a in assocs:
-    L.append('<Association Name="%s"><End Role="P" Type="Self.%s" Multiplicity="%s" /><End Role="D" Type="Self.%s" Multiplicity="%s" /><ReferentialConstraint><Principal Role="P"><PropertyRef Name="%s" /></Principal><Dependent Role="D"><PropertyRef Name="%s" /></Dependent></ReferentialConstraint></Association>' % (
-        a["name"], a["principal"], a["mult"], a["dependent"], a["dmult"], key_of(a["principal"]), a["column"]))
-for l in links:
-    for x, c in zip((l[1], l[2]), linkcols(l)):
-        L.append('<Association Name="%s_%s"><End Role="P" Type="Self.%s" Multiplicity="1" /><End Role="D" Type="Self.%s" Multiplicity="*" /><ReferentialConstraint><Principal Role="P"><PropertyRef Name="%s" /></Principal><Dependent Role="D"><PropertyRef Name="%s" /></Dependent></ReferentialConstraint></Association>' % (
-            l[0], x, x, l[0], key_of(x), c))
 for name, ret, params in functions:
     L.append('<Function Name="%s" IsComposable="false" Schema="dbo">' % name)
     L += ['<Parameter Name="%s" Type="%s" Mode="%s" />' % (p, PARAMTYPE[t][1], mode) for p, t, mode in params]

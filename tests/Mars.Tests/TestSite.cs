@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Data.EntityClient;
 using System.IO;
 using Mars.Infrastructure.Cryptography;
 using Mars.Repository.EF;
@@ -14,7 +16,7 @@ namespace Mars.Tests
     {
         public static readonly string WebRoot = Path.GetFullPath(Path.Combine(typeof(TestSite).Assembly.Location, "../../../../../../005_MarsWebAPI"));
 
-        private const string Connection = "server=127.0.0.1;port=3306;database=dbo;uid=mars;pwd=marspass;charset=utf8mb4;sslmode=none";
+        private static readonly string Connection = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EF30BookEntities"].ConnectionString).ProviderConnectionString;
 
         public static void SetKeys()
         {

@@ -6,11 +6,6 @@ namespace Mars.Tests
 {
     public class InfrastructureTests
     {
-        static InfrastructureTests()
-        {
-            TestSite.SetKeys();
-        }
-
         [Fact]
         public void EncryptASymmetric_RoundTripsThroughDecrypt()
         {

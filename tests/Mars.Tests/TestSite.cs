@@ -2,6 +2,9 @@ using System;
 using System.Configuration;
 using System.Data.EntityClient;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Web;
 using Mars.Infrastructure.Cryptography;
 using Mars.Repository.EF;
 using MySql.Data.MySqlClient;
@@ -17,6 +20,20 @@ namespace Mars.Tests
         public static readonly string WebRoot = Path.GetFullPath(Path.Combine(typeof(TestSite).Assembly.Location, "../../../../../../005_MarsWebAPI"));
 
         private static readonly string Connection = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EF30BookEntities"].ConnectionString).ProviderConnectionString;
+
+        /// <summary>
+        /// Runs when the tests load. Mono's HttpRuntime, first touched by a controller, puts the web configuration
+        /// system in place of the test's App.config, where the tests find no connection string: keep the test's own.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void Start()
+        {
+            var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            var own = configSystem.GetValue(null);
+            var appPath = HttpRuntime.AppDomainAppPath;
+            configSystem.SetValue(null, own);
+            SetKeys();
+        }
 
         public static void SetKeys()
         {
@@ -49,5 +66,13 @@ namespace Mars.Tests
                 return (int)command.LastInsertedId;
             }
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }

@@ -13,11 +13,6 @@ namespace Mars.Tests
 {
     public class WebTests
     {
-        static WebTests()
-        {
-            TestSite.SetKeys();
-        }
-
         private static HttpResponseMessage Get(string url, IPrincipal user)
         {
             var config = new HttpConfiguration();

@@ -61,10 +61,10 @@ DROP TABLE IF EXISTS `Statistic`;
 DROP TABLE IF EXISTS `StoreQuantity`;
 DROP TABLE IF EXISTS `Writer`;
 CREATE TABLE `Address` (`Address_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Member_Id` INT, `City_Id` INT, `Region_Id` INT);
-CREATE TABLE `Adver` (`Adver_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Active` TINYINT(1), `StartDate` TEXT, `StartTime` DATETIME NOT NULL, `FinishDate` TEXT, `FinishTime` DATETIME NOT NULL, `Priority` INT, `AdverType_Id` INT, `Category_Id` INT);
+CREATE TABLE `Adver` (`Adver_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Active` TINYINT(1), `StartDate` TEXT, `StartTime` DATETIME NOT NULL, `FinishDate` TEXT, `FinishTime` DATETIME NOT NULL, `Priority` INT, `Title` TEXT, `PicAddr` TEXT, `Link` TEXT, `AdverType_Id` INT, `Category_Id` INT);
 CREATE TABLE `AdverType` (`AdverType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
-CREATE TABLE `Bank` (`Bank_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ShowInSite` TINYINT(1));
-CREATE TABLE `Banner` (`Banner_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Enable` TINYINT(1), `Priority` INT, `Category_Id` INT, `Section_Id` INT);
+CREATE TABLE `Bank` (`Bank_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `LogoUrl` TEXT, `ShowInSite` TINYINT(1));
+CREATE TABLE `Banner` (`Banner_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Enable` TINYINT(1), `Priority` INT, `Title` TEXT, `PicAddr` TEXT, `Link` TEXT, `Category_Id` INT, `Section_Id` INT);
 CREATE TABLE `Basket` (`Basket_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT NOT NULL, `Member_Id` INT, `Item_Id` INT, `Edition_Id` INT);
 CREATE TABLE `Bon` (`Bon_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `BonType` TINYINT UNSIGNED, `forSpecialItems` TINYINT(1) NOT NULL, `BuyAmount` DECIMAL(18,2));
 CREATE TABLE `BonNumber` (`BonNumber_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Bon_Id` INT);
@@ -76,37 +76,37 @@ CREATE TABLE `City` (`City_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `CityNam
 CREATE TABLE `Comment` (`Comment_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `IsAllowToShow` TINYINT(1) NOT NULL, `Item_Id` INT);
 CREATE TABLE `Contact` (`Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ContactTypeTbl_Id` INT);
 CREATE TABLE `ContactTypeTbl` (`ContactType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT);
-CREATE TABLE `DeliverySchedule` (`Schedule_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `Description` TEXT, `ShowInSite` TINYINT(1), `Priority` INT);
+CREATE TABLE `DeliverySchedule` (`Schedule_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `Description` TEXT, `ShowInSite` TINYINT(1), `CreateDate` DATETIME, `Priority` INT);
 CREATE TABLE `Device` (`Device_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `DistanceType` (`DistanceType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `Edition` (`Edition_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `EditionNo` INT NOT NULL, `Item_Id` INT);
 CREATE TABLE `EmailBank` (`Email_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Email` TEXT, `EmailBankType_Id` INT);
 CREATE TABLE `EmailBankType` (`Type_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
-CREATE TABLE `Favorite` (`Favorite_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT, `Member_Id` INT NOT NULL, `Item_Id` INT NOT NULL, `Item_Like_Id` INT, `ReadStatus_Id` INT);
+CREATE TABLE `Favorite` (`Favorite_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT, `Member_Id` INT NOT NULL, `Item_Id` INT NOT NULL, `CreateDate` TEXT, `CreateTime` TEXT, `Item_Like_Id` INT, `ReadStatus_Id` INT);
 CREATE TABLE `FirstSubject` (`FirstSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Category_Id` INT);
 CREATE TABLE `GiftText` (`GiftText_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Text` TEXT);
 CREATE TABLE `IODetail` (`IODetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT, `Price` DECIMAL(18,2), `DiscountPercent` INT, `RowSum` DECIMAL(18,2), `IOHeader_Id` INT, `Item_Id` INT, `Edition_Id` INT);
-CREATE TABLE `IOHeader` (`IOHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Time` DATETIME, `TotalPrice` DECIMAL(18,2), `Payment` DECIMAL(18,2), `Discount` DECIMAL(18,2), `Desc` TEXT, `RefCode` TEXT, `ResCode` TEXT, `Type_Id` TINYINT UNSIGNED, `Editable` TINYINT(1), `OtherCost` DECIMAL(18,2) NOT NULL, `GiftMessage` TEXT, `Description` TEXT, `Bank_Id` INT, `BonNumber_Id` INT, `Member_Id` INT, `SendingType_Id` INT, `Address_Id` INT, `PaymentType_Id` INT, `DeliverySchedule_Id` INT);
+CREATE TABLE `IOHeader` (`IOHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `pDate` TEXT, `Time` DATETIME, `TotalPrice` DECIMAL(18,2), `Payment` DECIMAL(18,2), `Discount` DECIMAL(18,2), `Desc` TEXT, `RefCode` TEXT, `ResCode` TEXT, `Type_Id` TINYINT UNSIGNED, `Editable` TINYINT(1), `OtherCost` DECIMAL(18,2) NOT NULL, `GiftMessage` TEXT, `Description` TEXT, `Bank_Id` INT, `BonNumber_Id` INT, `Member_Id` INT, `SendingType_Id` INT, `Address_Id` INT, `PaymentType_Id` INT, `DeliverySchedule_Id` INT);
 CREATE TABLE `Item` (`Item_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `OrginalName` TEXT, `ISBN` TEXT, `WithoutSpace` TEXT, `AdminScore` INT NOT NULL, `ShowCounter` INT, `ShowInSite` TINYINT(1), `ScoreCount` INT, `ItemScore` DOUBLE, `CountOfSale` INT, `CountOfLike` INT, `CountOfDislike` INT, `CountOfWish` INT, `CountOfRead` INT, `MaxEdition_Id` INT, `FirstSubject_Id` INT, `Writer_Id` INT, `SecSubject_Id` INT, `ItemType_Id` SMALLINT);
 CREATE TABLE `ItemType` (`ItemType_Id` SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `bookType` TINYINT(1) NOT NULL);
 CREATE TABLE `Item_Like` (`Like_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT NOT NULL, `Edition_Id` INT NOT NULL, `Member_Id` INT);
 CREATE TABLE `Item_MailToFriend` (`Friend_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT, `Member_Id` INT);
 CREATE TABLE `Item_Medal` (`IM_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT);
-CREATE TABLE `Item_SocialState` (`SocialState_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+CREATE TABLE `Item_SocialState` (`SocialState_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ShareCounter` INT NOT NULL, `SocialType_Id` INT, `Item_Id` INT);
 CREATE TABLE `LetMeKnow` (`LetMeKnow_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT NOT NULL, `Item_Id` INT, `LetMeKnowType_Id` INT, `Member_Id` INT);
 CREATE TABLE `LetMeKnowType` (`LetMeKnowType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `Medal` (`Medal_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `PicAddr` TEXT);
 CREATE TABLE `Member` (`Member_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Email` TEXT, `UserName` TEXT);
-CREATE TABLE `News` (`News_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `Enable` TINYINT(1) NOT NULL);
+CREATE TABLE `News` (`News_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `NewsTitle` TEXT, `Enable` TINYINT(1) NOT NULL, `pDate` TEXT, `pTime` TEXT, `SmallPicAddr` TEXT, `LargePicAddr` TEXT, `Abstract` TEXT, `SourceLink` TEXT);
 CREATE TABLE `NewsType` (`NewsType_Id` TINYINT UNSIGNED NOT NULL AUTO_INCREMENT PRIMARY KEY, `News_Id` INT);
-CREATE TABLE `NoBook` (`Item_Id` INT NOT NULL PRIMARY KEY, `SalePrice` INT NOT NULL, `Desc` TEXT, `DefaultDiscount` DOUBLE NOT NULL, `Weight` INT, `PicAddr` TEXT, `NoBookShowInSite` TINYINT(1), `NoBookQuantity` INT);
-CREATE TABLE `OrderItem_Detail` (`OrderItemDetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ItemName` TEXT, `ItemWriter` TEXT, `ItemTranslator` TEXT, `ItemMaker` TEXT, `OrderItem_Header_Id` INT, `Item_Id` INT, `Edition_Id` INT);
-CREATE TABLE `OrderItem_Header` (`OrderHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Member_Id` INT);
-CREATE TABLE `PaymentType` (`PaymentType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `ShowInSite` TINYINT(1), `Desc` TEXT, `Priority` INT NOT NULL);
+CREATE TABLE `NoBook` (`Item_Id` INT NOT NULL PRIMARY KEY, `SalePrice` INT NOT NULL, `Desc` TEXT, `DefaultDiscount` DOUBLE NOT NULL, `Weight` INT, `pDate` TEXT, `PicAddr` TEXT, `NoBookShowInSite` TINYINT(1), `NoBookQuantity` INT);
+CREATE TABLE `OrderItem_Detail` (`OrderItemDetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ItemName` TEXT, `ItemWriter` TEXT, `ItemTranslator` TEXT, `ItemMaker` TEXT, `CreateDate` TEXT, `CreateTime` TEXT, `OrderItem_Header_Id` INT, `Item_Id` INT, `Edition_Id` INT);
+CREATE TABLE `OrderItem_Header` (`OrderHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `MemberName` TEXT, `Member_Id` INT);
+CREATE TABLE `PaymentType` (`PaymentType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `ShowInSite` TINYINT(1), `LogoUrl` TEXT, `Desc` TEXT, `Priority` INT NOT NULL);
 CREATE TABLE `PeriodicDiscount` (`PeriodicDiscount_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `IsActive` TINYINT(1), `StartDate` TEXT, `StartTime` TEXT, `EndDate` TEXT, `EndTime` TEXT);
 CREATE TABLE `PeriodicDiscount_Items` (`PeriodicDiscount_Items_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Discount` DOUBLE NOT NULL, `Item_Id` INT, `Edition_Id` INT, `PeriodicDiscount_Id` INT);
 CREATE TABLE `Province` (`Province_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ProvinceName` TEXT);
-CREATE TABLE `QuoteOfBook` (`Quote_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT NOT NULL, `IsAllowToShow` TINYINT(1) NOT NULL, `Item_Id` INT, `Member_Id` INT);
+CREATE TABLE `QuoteOfBook` (`Quote_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quote` TEXT, `Edition_Id` INT NOT NULL, `LikeCount` INT NOT NULL, `IsAllowToShow` TINYINT(1) NOT NULL, `CreateDate` DATETIME NOT NULL, `CreatePersianDate` TEXT, `CreateTime` TEXT, `Item_Id` INT, `Member_Id` INT);
 CREATE TABLE `ReadStatus` (`ReadStatus_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `Refferal` (`Refferal_id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `RefCode` TEXT, `Status` INT NOT NULL, `SignedMember_Id` INT NOT NULL);
 CREATE TABLE `Region` (`Region_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Enable` TINYINT(1), `City_Id` INT);
@@ -115,9 +115,9 @@ CREATE TABLE `Section` (`Section_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `S
 CREATE TABLE `SectionDetail` (`SectionDetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Section_Id` INT, `Item_Id` INT, `Edition_Id` INT, `NoBook_Id` INT);
 CREATE TABLE `SendPrice` (`Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `MinWeight` TEXT, `MaxWeight` TEXT, `Price` TEXT, `DistanceType_Id` INT, `SendWeightType_Id` INT);
 CREATE TABLE `SendWeightType` (`WeightType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ShowInSite` TINYINT(1));
-CREATE TABLE `SendingType` (`SendingType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `IsActive` TINYINT(1), `Price` DECIMAL(18,2), `Desc` TEXT, `Description` TEXT, `SendWeightType_Id` INT);
+CREATE TABLE `SendingType` (`SendingType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `SendingTypeTitle` TEXT, `IsActive` TINYINT(1), `Price` DECIMAL(18,2), `Desc` TEXT, `Description` TEXT, `SendWeightType_Id` INT);
 CREATE TABLE `SocialType` (`SocialType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
-CREATE TABLE `Statistic` (`S_Id` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Time` DATETIME, `Member_Id` INT);
+CREATE TABLE `Statistic` (`S_Id` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `pDate` TEXT, `Time` DATETIME, `Member_Id` INT);
 CREATE TABLE `StoreQuantity` (`StoreQuantity_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT NOT NULL, `Edition_Id` INT, `Item_Id` INT);
 CREATE TABLE `Writer` (`Writer_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Desc` TEXT, `Priority` INT);
 ALTER TABLE `Address` ADD CONSTRAINT `FK_Address_Member` FOREIGN KEY (`Member_Id`) REFERENCES `Member` (`Member_Id`);
@@ -163,6 +163,8 @@ ALTER TABLE `Item_Like` ADD CONSTRAINT `FK_Item_Like_Item` FOREIGN KEY (`Item_Id
 ALTER TABLE `Item_MailToFriend` ADD CONSTRAINT `FK_Item_MailToFriend_Item` FOREIGN KEY (`Item_Id`) REFERENCES `Item` (`Item_Id`);
 ALTER TABLE `Item_MailToFriend` ADD CONSTRAINT `FK_Item_MailToFriend_Member` FOREIGN KEY (`Member_Id`) REFERENCES `Member` (`Member_Id`);
 ALTER TABLE `Item_Medal` ADD CONSTRAINT `FK_Item_Medal_Item` FOREIGN KEY (`Item_Id`) REFERENCES `Item` (`Item_Id`);
+ALTER TABLE `Item_SocialState` ADD CONSTRAINT `FK_Item_SocialState_SocialType` FOREIGN KEY (`SocialType_Id`) REFERENCES `SocialType` (`SocialType_Id`);
+ALTER TABLE `Item_SocialState` ADD CONSTRAINT `FK_Item_SocialState_Item` FOREIGN KEY (`Item_Id`) REFERENCES `Item` (`Item_Id`);
 ALTER TABLE `LetMeKnow` ADD CONSTRAINT `FK_LetMeKnow_Item` FOREIGN KEY (`Item_Id`) REFERENCES `Item` (`Item_Id`);
 ALTER TABLE `LetMeKnow` ADD CONSTRAINT `FK_LetMeKnow_LetMeKnowType` FOREIGN KEY (`LetMeKnowType_Id`) REFERENCES `LetMeKnowType` (`LetMeKnowType_Id`);
 ALTER TABLE `LetMeKnow` ADD CONSTRAINT `FK_LetMeKnow_Member` FOREIGN KEY (`Member_Id`) REFERENCES `Member` (`Member_Id`);
@@ -232,6 +234,9 @@ DELIMITER //
 DROP FUNCTION IF EXISTS SiteHas //
 CREATE FUNCTION SiteHas(txt TEXT, q VARCHAR(4000)) RETURNS BOOL DETERMINISTIC
   RETURN IFNULL(q, '') = '' OR txt LIKE CONCAT('%', q, '%') //
+-- SQL Server's NEWID(), which queries ordered at random call
+DROP FUNCTION IF EXISTS NEWID //
+CREATE FUNCTION NEWID() RETURNS CHAR(36) NOT DETERMINISTIC RETURN UUID() //
 -- ids empty or 0 (any), or id one of the comma-separated ids
 DROP FUNCTION IF EXISTS SiteIn //
 CREATE FUNCTION SiteIn(id INT, ids VARCHAR(4000)) RETURNS BOOL DETERMINISTIC

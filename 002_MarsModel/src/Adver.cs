@@ -22,6 +22,12 @@ namespace Mars.Model
 
         public int? Priority { get; set; }
 
+        public string Title { get; set; }
+
+        public string PicAddr { get; set; }
+
+        public string Link { get; set; }
+
         public virtual AdverType AdverType { get; set; }
 
         public virtual Category Category { get; set; }

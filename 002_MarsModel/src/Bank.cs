@@ -10,6 +10,10 @@ namespace Mars.Model
     {
         public int Bank_Id { get; set; }
 
+        public string Title { get; set; }
+
+        public string LogoUrl { get; set; }
+
         public bool? ShowInSite { get; set; }
 
         public virtual IList<IOHeader> IOHeaders { get; set; }

@@ -13,6 +13,12 @@ namespace Mars.Model
 
         public int? Priority { get; set; }
 
+        public string Title { get; set; }
+
+        public string PicAddr { get; set; }
+
+        public string Link { get; set; }
+
         public virtual Category Category { get; set; }
 
         public virtual Section Section { get; set; }

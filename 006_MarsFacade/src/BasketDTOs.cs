@@ -57,10 +57,15 @@ namespace Mars.Facade
     {
         public int SendingType_Id { get; set; }
         public decimal CostWithDiscount { get; set; }
+        public string SendingTypeTitle { get; set; }
+        public string Description { get; set; }
     }
 
     public class BankDTO
     {
+        public int Bank_Id { get; set; }
+        public string Title { get; set; }
+        public string LogoUrl { get; set; }
     }
 
     public class GiftTextDTO

@@ -9,10 +9,32 @@ namespace Mars.Facade
     public partial class BookFacade : IBookFacade
     {
         private readonly IUnitOfWork _unitOfWork;
+        private readonly IItem_SocialStateRepository _item_SocialStateRepository;
+        private readonly ISocialTypeRepository _socialTypeRepository;
+        private readonly IItemRepository _itemRepository;
+        private readonly IMemberRepository _memberRepository;
+        private readonly IQuoteOfBookRepository _quoteOfBookRepository;
+        private readonly INewsRepository _newsRepository;
+        private readonly IAdverRepository _adverRepository;
+        private readonly IBannerRepository _bannerRepository;
+        private readonly ISendingTypeRepository _sendingTypeRepository;
+        private readonly IBankRepository _bankRepository;
+        private readonly IWriterRepository _writerRepository;
 
-        public BookFacade(IUnitOfWork unitOfWork)
+        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository)
         {
             _unitOfWork = unitOfWork;
+            _item_SocialStateRepository = item_SocialStateRepository;
+            _socialTypeRepository = socialTypeRepository;
+            _itemRepository = itemRepository;
+            _memberRepository = memberRepository;
+            _quoteOfBookRepository = quoteOfBookRepository;
+            _newsRepository = newsRepository;
+            _adverRepository = adverRepository;
+            _bannerRepository = bannerRepository;
+            _sendingTypeRepository = sendingTypeRepository;
+            _bankRepository = bankRepository;
+            _writerRepository = writerRepository;
         }
     }
 }

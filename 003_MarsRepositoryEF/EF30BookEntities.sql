@@ -69,7 +69,7 @@ CREATE TABLE `Basket` (`Basket_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Qua
 CREATE TABLE `Bon` (`Bon_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `BonType` TINYINT UNSIGNED, `forSpecialItems` TINYINT(1) NOT NULL, `BuyAmount` DECIMAL(18,2));
 CREATE TABLE `BonNumber` (`BonNumber_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Bon_Id` INT);
 CREATE TABLE `Bon_Item` (`BonItem_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Bon_Id` INT, `Item_Id` INT);
-CREATE TABLE `Campaign` (`Campaign_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `CampaignTitle` TEXT, `Enable` TINYINT(1), `StartDate` TEXT, `StartTime` TEXT, `FinishDate` TEXT, `FinishTime` TEXT);
+CREATE TABLE `Campaign` (`Campaign_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `CampaignTitle` TEXT, `CampaignDesc` TEXT, `Enable` TINYINT(1), `StartDate` TEXT, `StartTime` TEXT, `FinishDate` TEXT, `FinishTime` TEXT);
 CREATE TABLE `CampaignDetail` (`CampaignDetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Campaign_Id` INT, `Item_Id` INT);
 CREATE TABLE `Category` (`Category_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `CategoryTitle` TEXT, `IsMobile` TINYINT(1) NOT NULL, `Desc` TEXT, `Table_Id` TEXT);
 CREATE TABLE `City` (`City_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `CityName` TEXT, `DistanceType_Id` INT, `Province_Id` INT);
@@ -87,9 +87,9 @@ CREATE TABLE `FirstSubject` (`FirstSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMA
 CREATE TABLE `GiftText` (`GiftText_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Text` TEXT);
 CREATE TABLE `IODetail` (`IODetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT, `Price` DECIMAL(18,2), `DiscountPercent` INT, `RowSum` DECIMAL(18,2), `IOHeader_Id` INT, `Item_Id` INT, `Edition_Id` INT);
 CREATE TABLE `IOHeader` (`IOHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Time` DATETIME, `TotalPrice` DECIMAL(18,2), `Payment` DECIMAL(18,2), `Discount` DECIMAL(18,2), `Desc` TEXT, `RefCode` TEXT, `ResCode` TEXT, `Type_Id` TINYINT UNSIGNED, `Editable` TINYINT(1), `OtherCost` DECIMAL(18,2) NOT NULL, `GiftMessage` TEXT, `Description` TEXT, `Bank_Id` INT, `BonNumber_Id` INT, `Member_Id` INT, `SendingType_Id` INT, `Address_Id` INT, `PaymentType_Id` INT, `DeliverySchedule_Id` INT);
-CREATE TABLE `Item` (`Item_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `OrginalName` TEXT, `ISBN` TEXT, `WithoutSpace` TEXT, `AdminScore` INT NOT NULL, `ShowCounter` INT, `ShowInSite` TINYINT(1), `ScoreCount` INT, `ItemScore` DOUBLE, `CountOfSale` INT, `CountOfLike` INT, `CountOfDislike` INT, `CountOfWish` INT, `CountOfRead` INT, `MaxEdition_Id` INT, `FirstSubject_Id` INT, `Writer_Id` INT, `SecSubject_Id` INT, `ItemType_Id` SMALLINT);
+CREATE TABLE `Item` (`Item_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `OrginalName` TEXT, `ISBN` TEXT, `WithoutSpace` TEXT, `AdminScore` INT NOT NULL, `ShowCounter` INT, `ShowInSite` TINYINT(1), `ScoreCount` INT, `ScoreSum` INT, `ItemScore` DOUBLE, `CountOfSale` INT, `CountOfLike` INT, `CountOfDislike` INT, `CountOfWish` INT, `CountOfRead` INT, `MaxEdition_Id` INT, `FirstSubject_Id` INT, `Writer_Id` INT, `SecSubject_Id` INT, `ItemType_Id` SMALLINT);
 CREATE TABLE `ItemType` (`ItemType_Id` SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `bookType` TINYINT(1) NOT NULL);
-CREATE TABLE `Item_Like` (`Like_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT NOT NULL, `Edition_Id` INT NOT NULL, `Member_Id` INT);
+CREATE TABLE `Item_Like` (`Like_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT NOT NULL, `Edition_Id` INT NOT NULL, `LikedOrNot` TINYINT(1) NOT NULL, `Member_Id` INT);
 CREATE TABLE `Item_MailToFriend` (`Friend_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT, `Member_Id` INT);
 CREATE TABLE `Item_Medal` (`IM_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT);
 CREATE TABLE `Item_SocialState` (`SocialState_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
@@ -111,7 +111,7 @@ CREATE TABLE `ReadStatus` (`ReadStatus_Id` INT NOT NULL AUTO_INCREMENT PRIMARY K
 CREATE TABLE `Refferal` (`Refferal_id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `RefCode` TEXT, `Status` INT NOT NULL, `SignedMember_Id` INT NOT NULL);
 CREATE TABLE `Region` (`Region_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Enable` TINYINT(1), `City_Id` INT);
 CREATE TABLE `SecSubject` (`SecSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Discount` SMALLINT NOT NULL, `Priority` INT);
-CREATE TABLE `Section` (`Section_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `SectionName` TEXT, `Category_Id` INT);
+CREATE TABLE `Section` (`Section_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `SectionName` TEXT, `Category_Id` INT, `MaxItem` INT);
 CREATE TABLE `SectionDetail` (`SectionDetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Section_Id` INT, `Item_Id` INT, `Edition_Id` INT, `NoBook_Id` INT);
 CREATE TABLE `SendPrice` (`Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `MinWeight` TEXT, `MaxWeight` TEXT, `Price` TEXT, `DistanceType_Id` INT, `SendWeightType_Id` INT);
 CREATE TABLE `SendWeightType` (`WeightType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ShowInSite` TINYINT(1));

@@ -12,6 +12,8 @@ namespace Mars.Model
 
         public string CampaignTitle { get; set; }
 
+        public string CampaignDesc { get; set; }
+
         public bool? Enable { get; set; }
 
         public string StartDate { get; set; }

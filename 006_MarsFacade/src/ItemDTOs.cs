@@ -1,15 +1,49 @@
+using System.Collections.Generic;
+using Mars.Model;
+
 namespace Mars.Facade
 {
     public class ItemDTO
     {
+        public int Item_Id { get; set; }
+        public string ItemName { get; set; }
+        public int Edition_Id { get; set; }
+        public string Writer { get; set; }
+        public string Translator { get; set; }
+        public string Maker { get; set; }
+        public int Price { get; set; }
+        public int DiscountPrice { get; set; }
+        public int StoreQuantity { get; set; }
+        public int? EditionNo { get; set; }
+        public string EditionDate { get; set; }
+        public int VisitCount { get; set; }
+        public double? ItemScore { get; set; }
+        public double? AdminScore { get; set; }
+        public int? MedalsCount { get; set; }
+        public string Desc { get; set; }
+        public bool IsFavorite { get; set; }
+        public bool IsLike { get; set; }
     }
 
     public class BookViewModel
     {
+        public BookDetailsResult Book { get; set; }
+        public bool IsFavorite { get; set; }
+        public bool IsLike { get; set; }
     }
 
     public class NoBookViewModel
     {
+        public int Item_Id { get; set; }
+        public string Name { get; set; }
+        public int SalePrice { get; set; }
+        public double DefaultDiscount { get; set; }
+        public string Desc { get; set; }
+        public string PicAddr { get; set; }
+        public int? Weight { get; set; }
+        public int? NoBookQuantity { get; set; }
+        public bool IsFavorite { get; set; }
+        public bool IsLike { get; set; }
     }
 
     public class CommentDTO
@@ -45,14 +79,21 @@ namespace Mars.Facade
 
     public class SectionDTO
     {
+        public int Section_Id { get; set; }
+        public string SectionName { get; set; }
+        public IList<ItemDTO> Items { get; set; }
     }
 
-    public class SectionDetailDTO
+    public class SectionDetailDTO : ItemDTO
     {
+        public int SectionDetail_Id { get; set; }
     }
 
     public class CategoryDTO
     {
+        public int Id { get; set; }
+        public string Title { get; set; }
+        public IList<CategoryDTO> Children { get; set; }
     }
 
     public class NewsDTO
@@ -69,6 +110,12 @@ namespace Mars.Facade
 
     public class CampaignDTO
     {
+        public int Campaign_Id { get; set; }
+        public string CampaignTitle { get; set; }
+        public string StartDate { get; set; }
+        public string StartTime { get; set; }
+        public string FinishDate { get; set; }
+        public string FinishTime { get; set; }
     }
 
     public class RSSDataViewModel

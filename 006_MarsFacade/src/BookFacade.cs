@@ -20,8 +20,16 @@ namespace Mars.Facade
         private readonly ISendingTypeRepository _sendingTypeRepository;
         private readonly IBankRepository _bankRepository;
         private readonly IWriterRepository _writerRepository;
+        private readonly ICategoryRepository _categoryRepository;
+        private readonly ISectionRepository _sectionRepository;
+        private readonly ISectionDetailRepository _sectionDetailRepository;
+        private readonly INoBookRepository _noBookRepository;
+        private readonly IFavoriteRepository _favoriteRepository;
+        private readonly IItem_LikeRepository _item_LikeRepository;
+        private readonly IItemMedalRepository _itemMedalRepository;
+        private readonly ICampaignRepository _campaignRepository;
 
-        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository)
+        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository, ICategoryRepository categoryRepository, ISectionRepository sectionRepository, ISectionDetailRepository sectionDetailRepository, INoBookRepository noBookRepository, IFavoriteRepository favoriteRepository, IItem_LikeRepository item_LikeRepository, IItemMedalRepository itemMedalRepository, ICampaignRepository campaignRepository)
         {
             _unitOfWork = unitOfWork;
             _item_SocialStateRepository = item_SocialStateRepository;
@@ -35,6 +43,14 @@ namespace Mars.Facade
             _sendingTypeRepository = sendingTypeRepository;
             _bankRepository = bankRepository;
             _writerRepository = writerRepository;
+            _categoryRepository = categoryRepository;
+            _sectionRepository = sectionRepository;
+            _sectionDetailRepository = sectionDetailRepository;
+            _noBookRepository = noBookRepository;
+            _favoriteRepository = favoriteRepository;
+            _item_LikeRepository = item_LikeRepository;
+            _itemMedalRepository = itemMedalRepository;
+            _campaignRepository = campaignRepository;
         }
     }
 }

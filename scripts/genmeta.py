@@ -138,7 +138,7 @@ complex_types = sorted({f[1] for f in functions if f[1]})
 cols = {e: [] for e in entities}        # table -> [(column, mariadb type, nullable, is key)]
 for e in entities:
     k = key_of(e)
-    navs = {n for n, t, v in CLS[e] if v and t in entities and n in USED}
+    navs = {n for n, t, v in CLS[e] if t in entities and n in USED}
     for name, typ, virt in CLS[e]:
         s = scalar(typ)
         if s and (name in USED or name == k or name[:-3] in navs or name[:-3] in {t for n, t, v in CLS[e] if n in navs}):
@@ -148,11 +148,11 @@ used, one = set(), {}
 for e in sorted(entities):   # one-to-one: the key is the foreign key, the other side holds a reference back
     for nav, target in [(n, t) for n, t, v in CLS[e] if v and t in entities]:
         back = [n for n, t, v in CLS[target] if v and t == e and n in USED]
-        if key_of(e) in (nav + "_Id", target + "_Id") and len(back) == 1:
+        if target != e and key_of(e) in (nav + "_Id", target + "_Id") and len(back) == 1:
             one[(e, nav)] = back[0]
             used.add((target, back[0]))
 for e in sorted(entities):
-    refs = [(n, t) for n, t, v in CLS[e] if v and t in entities and (e, n) not in used and n in USED]
+    refs = [(n, t) for n, t, v in CLS[e] if t in entities and (e, n) not in used and n in USED]
     for nav, target in refs:
         inverse = PAIRS.get((e, nav), one.get((e, nav), "?"))
         if inverse == "?":
@@ -161,7 +161,7 @@ for e in sorted(entities):
         if inverse:
             used.add((target, inverse))
         names = [c[0] for c in cols[e]]
-        fk = next((c for c in (nav + "_Id", target + "_Id") if c in names), None)
+        fk = next((c for c in (nav + "_Id", target + "_Id") if c in names and (target != e or c != key_of(e))), None)
         column = fk or nav + "_Id"
         nullable = True if not fk else next(c[2] for c in cols[e] if c[0] == fk) and fk != key_of(e)
         if not fk:

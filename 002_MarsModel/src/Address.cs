@@ -10,6 +10,16 @@ namespace Mars.Model
     {
         public int Address_Id { get; set; }
 
+        public string Person { get; set; }
+
+        public string PostalCode { get; set; }
+
+        public string Mobile { get; set; }
+
+        public string Phone { get; set; }
+
+        public string Address1 { get; set; }
+
         public virtual Member Member { get; set; }
 
         public virtual City City { get; set; }

@@ -12,6 +12,10 @@ namespace Mars.Model
 
         public int EditionNo { get; set; }
 
+        public int? SalePrice { get; set; }
+
+        public int? Weight { get; set; }
+
         public virtual Item Item { get; set; }
 
         public virtual IList<Item_Station> Item_Stations { get; set; }

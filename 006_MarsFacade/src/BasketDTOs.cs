@@ -7,6 +7,7 @@ namespace Mars.Facade
         public int Basket_Id { get; set; }
         public int Member_Id { get; set; }
         public int Item_Id { get; set; }
+        public string ItemName { get; set; }
         public int Edition_Id { get; set; }
         public int Quantity { get; set; }
         public decimal? SalePrice { get; set; }
@@ -51,11 +52,16 @@ namespace Mars.Facade
 
     public class EmergencyPayDto
     {
+        public int IOHeader_Id { get; set; }
+        public int Member_Id { get; set; }
+        public decimal Payment { get; set; }
+        public string Description { get; set; }
     }
 
     public class SendingCostViewModel
     {
         public int SendingType_Id { get; set; }
+        public string SendingTypeTitle { get; set; }
         public decimal CostWithDiscount { get; set; }
     }
 
@@ -65,6 +71,8 @@ namespace Mars.Facade
 
     public class GiftTextDTO
     {
+        public int GiftText_Id { get; set; }
+        public string Text { get; set; }
     }
 
     public class OrderDetailDTO

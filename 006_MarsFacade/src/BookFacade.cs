@@ -28,8 +28,18 @@ namespace Mars.Facade
         private readonly IItem_LikeRepository _item_LikeRepository;
         private readonly IItemMedalRepository _itemMedalRepository;
         private readonly ICampaignRepository _campaignRepository;
+        private readonly IBasketRepository _basketRepository;
+        private readonly IEditionRepository _editionRepository;
+        private readonly IPeriodicDiscount_ItemsRepository _periodicDiscount_ItemsRepository;
+        private readonly IStoreQuantityRepository _storeQuantityRepository;
+        private readonly IBonNumberRepository _bonNumberRepository;
+        private readonly IGiftTextRepository _giftTextRepository;
+        private readonly IIOHeaderRepository _ioHeaderRepository;
+        private readonly IAddressRepository _addressRepository;
+        private readonly IPaymentTypeRepository _paymentTypeRepository;
+        private readonly IDeliveryScheduleRepository _deliveryScheduleRepository;
 
-        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository, ICategoryRepository categoryRepository, ISectionRepository sectionRepository, ISectionDetailRepository sectionDetailRepository, INoBookRepository noBookRepository, IFavoriteRepository favoriteRepository, IItem_LikeRepository item_LikeRepository, IItemMedalRepository itemMedalRepository, ICampaignRepository campaignRepository)
+        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository, ICategoryRepository categoryRepository, ISectionRepository sectionRepository, ISectionDetailRepository sectionDetailRepository, INoBookRepository noBookRepository, IFavoriteRepository favoriteRepository, IItem_LikeRepository item_LikeRepository, IItemMedalRepository itemMedalRepository, ICampaignRepository campaignRepository, IBasketRepository basketRepository, IEditionRepository editionRepository, IPeriodicDiscount_ItemsRepository periodicDiscount_ItemsRepository, IStoreQuantityRepository storeQuantityRepository, IBonNumberRepository bonNumberRepository, IGiftTextRepository giftTextRepository, IIOHeaderRepository ioHeaderRepository, IAddressRepository addressRepository, IPaymentTypeRepository paymentTypeRepository, IDeliveryScheduleRepository deliveryScheduleRepository)
         {
             _unitOfWork = unitOfWork;
             _item_SocialStateRepository = item_SocialStateRepository;
@@ -51,6 +61,16 @@ namespace Mars.Facade
             _item_LikeRepository = item_LikeRepository;
             _itemMedalRepository = itemMedalRepository;
             _campaignRepository = campaignRepository;
+            _basketRepository = basketRepository;
+            _editionRepository = editionRepository;
+            _periodicDiscount_ItemsRepository = periodicDiscount_ItemsRepository;
+            _storeQuantityRepository = storeQuantityRepository;
+            _bonNumberRepository = bonNumberRepository;
+            _giftTextRepository = giftTextRepository;
+            _ioHeaderRepository = ioHeaderRepository;
+            _addressRepository = addressRepository;
+            _paymentTypeRepository = paymentTypeRepository;
+            _deliveryScheduleRepository = deliveryScheduleRepository;
         }
     }
 }

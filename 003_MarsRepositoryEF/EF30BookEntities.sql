@@ -206,14 +206,14 @@ SET FOREIGN_KEY_CHECKS=1;
 SET NAMES utf8mb4;
 
 -- One row per visible item with its newest edition: the columns of ItemResult and SiteSearchNormalResult and those
--- the procedures filter on. The model has no Maker, Translator or Language tables, no edition date and no book
--- price, so those are NULL, and prices come from NoBook (0 for books). DiscountPrice applies the active periodic
+-- the procedures filter on. The model has no Maker, Translator or Language tables and no edition date: those are NULL;
+-- prices come from the edition, else from NoBook. DiscountPrice applies the active periodic
 -- discount, else the NoBook default discount, else the second subject's.
 CREATE OR REPLACE VIEW vSiteItem AS
 SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
   SELECT i.Item_Id, i.Name AS ItemName, i.OrginalName, i.ISBN, COALESCE(e.Edition_Id, 0) AS Edition_Id, e.EditionNo,
     NULL AS EditionDate, i.Writer_Id, w.Name AS Writer, NULL AS Translator_Id, NULL AS Translator, NULL AS Maker_Id,
-    NULL AS Maker, NULL AS Language_Id, COALESCE(nb.SalePrice, 0) AS Price,
+    NULL AS Maker, NULL AS Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
     COALESCE((SELECT MAX(p.Discount) FROM PeriodicDiscount_Items p JOIN PeriodicDiscount d USING (PeriodicDiscount_Id)
       WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1), nb.DefaultDiscount, s.Discount, 0) AS Discount,
     COALESCE((SELECT SUM(q.Quantity) FROM StoreQuantity q WHERE q.Item_Id = i.Item_Id AND q.Edition_Id <=> e.Edition_Id),
@@ -466,12 +466,13 @@ CREATE PROCEDURE GetBookDetails(IN item_Id INT, IN member_Id INT)
     NULLIF(v.Edition_Id, 0) AS Edition_Id, IFNULL(v.Writer_Id, 0) AS Writer_Id, v.Writer, v.Translator_Id, v.Translator,
     IFNULL(v.Maker_Id, 0) AS Maker_Id, v.Maker, t.Name AS ItemType, IFNULL(v.FirstSubject_Id, 0) AS FirstSubject_Id,
     NULL AS FirstSubject, IFNULL(v.SecSubject_Id, 0) AS SecSubject_Id, v.SecSubject, IFNULL(v.Category_Id, 0) AS Category_Id,
-    c.CategoryTitle AS Category, NULL AS Language, 0 AS PageNo, IFNULL(nb.Weight, 0) AS Weight, NULL AS BookSize,
+    c.CategoryTitle AS Category, NULL AS Language, 0 AS PageNo, COALESCE(e.Weight, nb.Weight, 0) AS Weight, NULL AS BookSize,
     NULL AS BookCover, nb.PicAddr, v.VisitCount AS ShowCounter, v.AdminScore, i.CountOfSale, i.CountOfLike, i.CountOfDislike,
     i.CountOfRead, i.CountOfWish, v.StoreQuantity, IFNULL(v.ItemScore, 0) AS ItemScore, IFNULL(i.ScoreCount, 0) AS ScoreCount,
     v.Price AS SalePrice, v.DiscountPrice AS PriceWithDiscount
   FROM vSiteItem v JOIN Item i ON i.Item_Id = v.Item_Id LEFT JOIN ItemType t ON t.ItemType_Id = v.ItemType_Id
   LEFT JOIN Category c ON c.Category_Id = v.Category_Id LEFT JOIN NoBook nb ON nb.Item_Id = v.Item_Id
+  LEFT JOIN Edition e ON e.Edition_Id = v.Edition_Id
   WHERE v.Item_Id = item_Id //
 
 -- The category menu: each category's first subjects, each with the second subjects its visible items use.

@@ -63,7 +63,6 @@ namespace Mars.Facade
         public int SendingType_Id { get; set; }
         public string SendingTypeTitle { get; set; }
         public decimal CostWithDiscount { get; set; }
-        public string SendingTypeTitle { get; set; }
         public string Description { get; set; }
     }
 

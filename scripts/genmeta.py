@@ -148,7 +148,7 @@ used, one = set(), {}
 for e in sorted(entities):   # one-to-one: the key is the foreign key, the other side holds a reference back
     for nav, target in [(n, t) for n, t, v in CLS[e] if v and t in entities]:
         back = [n for n, t, v in CLS[target] if v and t == e and n in USED]
-        if key_of(e) in (nav + "_Id", target + "_Id") and len(back) == 1:
+        if key_of(e) in (nav + "_Id", target + "_Id") and len(back) == 1 and target != e:
             one[(e, nav)] = back[0]
             used.add((target, back[0]))
 for e in sorted(entities):
@@ -161,7 +161,7 @@ for e in sorted(entities):
         if inverse:
             used.add((target, inverse))
         names = [c[0] for c in cols[e]]
-        fk = next((c for c in (nav + "_Id", target + "_Id") if c in names), None)
+        fk = next((c for c in (nav + "_Id", target + "_Id") if c in names and (target != e or c != key_of(e))), None)
         column = fk or nav + "_Id"
         nullable = True if not fk else next(c[2] for c in cols[e] if c[0] == fk) and fk != key_of(e)
         if not fk:

@@ -1,4 +1,5 @@
 using Mars.Infrastructure;
+using Mars.Infrastructure.Email;
 using Mars.Model;
 using Mars.Repository.EF;
 using StructureMap;
@@ -93,6 +94,7 @@ namespace Mars
             // A repository left off this list has no default, so resolving it or anything that
             // takes it in a constructor fails at runtime.
             For<ISMSTextRepository>().Use<SMSTextRepository>();
+            For<IEmailService>().Use<EmailService>();
         }
     }
 }

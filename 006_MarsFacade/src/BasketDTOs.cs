@@ -69,9 +69,28 @@ namespace Mars.Facade
 
     public class OrderDetailDTO
     {
+        public int IOHeader_Id { get; set; }
+        public string pDate { get; set; }
+        public decimal? Payment { get; set; }
+        public string RefCode { get; set; }
+        public string ResCode { get; set; }
     }
 
     public class OrderItemDTO
     {
+        public string MemberToken { get; set; }
+        public string MemberName { get; set; }
+        public string MemberFamily { get; set; }
+        public string MemberTell { get; set; }
+        public string MemberMobile { get; set; }
+        public string MemberPostalCode { get; set; }
+        public string MemberAddress { get; set; }
+        public string MemberDesc { get; set; }
+        public string ItemName { get; set; }
+        public string ItemWriter { get; set; }
+        public string ItemTranslator { get; set; }
+        public string ItemMaker { get; set; }
+        public string ItemDesc { get; set; }
+        public int RequestCount { get; set; }
     }
 }

@@ -654,7 +654,6 @@ namespace Mars.WebAPI.Controllers
 
             if (image != null)
             {
-                imageData = File.ReadAllBytes(physicalPath + "/" + image);
                 extensionFile = image.Split('.').Last();
                 filename = image.Split('/').Last();
                 fileUrl = physicalPath + "/" + image;

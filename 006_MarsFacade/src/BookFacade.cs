@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using Mars.Infrastructure;
+using Mars.Infrastructure.Email;
 using Mars.Model;
 
 namespace Mars.Facade
@@ -38,8 +39,17 @@ namespace Mars.Facade
         private readonly IAddressRepository _addressRepository;
         private readonly IPaymentTypeRepository _paymentTypeRepository;
         private readonly IDeliveryScheduleRepository _deliveryScheduleRepository;
+        private readonly ICommentRepository _commentRepository;
+        private readonly IReadStatusRepository _readStatusRepository;
+        private readonly ILetMeKnowRepository _letMeKnowRepository;
+        private readonly ILetMeKnowTypeRepository _letMeKnowTypeRepository;
+        private readonly IItem_MailToFriendRepository _item_MailToFriendRepository;
+        private readonly IEmailBankRepository _emailBankRepository;
+        private readonly IEmailBankTypeRepository _emailBankTypeRepository;
+        private readonly IOrderItemHeaderRepository _orderItemHeaderRepository;
+        private readonly IEmailService _emailService;
 
-        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository, ICategoryRepository categoryRepository, ISectionRepository sectionRepository, ISectionDetailRepository sectionDetailRepository, INoBookRepository noBookRepository, IFavoriteRepository favoriteRepository, IItem_LikeRepository item_LikeRepository, IItemMedalRepository itemMedalRepository, ICampaignRepository campaignRepository, IBasketRepository basketRepository, IEditionRepository editionRepository, IPeriodicDiscount_ItemsRepository periodicDiscount_ItemsRepository, IStoreQuantityRepository storeQuantityRepository, IBonNumberRepository bonNumberRepository, IGiftTextRepository giftTextRepository, IIOHeaderRepository ioHeaderRepository, IAddressRepository addressRepository, IPaymentTypeRepository paymentTypeRepository, IDeliveryScheduleRepository deliveryScheduleRepository)
+        public BookFacade(IUnitOfWork unitOfWork, IItem_SocialStateRepository item_SocialStateRepository, ISocialTypeRepository socialTypeRepository, IItemRepository itemRepository, IMemberRepository memberRepository, IQuoteOfBookRepository quoteOfBookRepository, INewsRepository newsRepository, IAdverRepository adverRepository, IBannerRepository bannerRepository, ISendingTypeRepository sendingTypeRepository, IBankRepository bankRepository, IWriterRepository writerRepository, ICategoryRepository categoryRepository, ISectionRepository sectionRepository, ISectionDetailRepository sectionDetailRepository, INoBookRepository noBookRepository, IFavoriteRepository favoriteRepository, IItem_LikeRepository item_LikeRepository, IItemMedalRepository itemMedalRepository, ICampaignRepository campaignRepository, IBasketRepository basketRepository, IEditionRepository editionRepository, IPeriodicDiscount_ItemsRepository periodicDiscount_ItemsRepository, IStoreQuantityRepository storeQuantityRepository, IBonNumberRepository bonNumberRepository, IGiftTextRepository giftTextRepository, IIOHeaderRepository ioHeaderRepository, IAddressRepository addressRepository, IPaymentTypeRepository paymentTypeRepository, IDeliveryScheduleRepository deliveryScheduleRepository, ICommentRepository commentRepository, IReadStatusRepository readStatusRepository, ILetMeKnowRepository letMeKnowRepository, ILetMeKnowTypeRepository letMeKnowTypeRepository, IItem_MailToFriendRepository item_MailToFriendRepository, IEmailBankRepository emailBankRepository, IEmailBankTypeRepository emailBankTypeRepository, IOrderItemHeaderRepository orderItemHeaderRepository, IEmailService emailService)
         {
             _unitOfWork = unitOfWork;
             _item_SocialStateRepository = item_SocialStateRepository;
@@ -71,6 +81,15 @@ namespace Mars.Facade
             _addressRepository = addressRepository;
             _paymentTypeRepository = paymentTypeRepository;
             _deliveryScheduleRepository = deliveryScheduleRepository;
+            _commentRepository = commentRepository;
+            _readStatusRepository = readStatusRepository;
+            _letMeKnowRepository = letMeKnowRepository;
+            _letMeKnowTypeRepository = letMeKnowTypeRepository;
+            _item_MailToFriendRepository = item_MailToFriendRepository;
+            _emailBankRepository = emailBankRepository;
+            _emailBankTypeRepository = emailBankTypeRepository;
+            _orderItemHeaderRepository = orderItemHeaderRepository;
+            _emailService = emailService;
         }
     }
 }

@@ -11,9 +11,9 @@ namespace Mars.Model
 
         public int ShareCounter { get; set; }
 
-        public virtual SocialType SocialType { get; set; }
+        public SocialType SocialType { get; set; }
 
-        public virtual Item Item { get; set; }
+        public Item Item { get; set; }
 
         public override Notification Validate()
         {

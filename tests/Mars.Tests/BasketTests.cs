@@ -165,6 +165,19 @@ namespace Mars.Tests
         }
 
         [Fact]
+        public void GenerateIoHeader_RefusesAnOrderAgainstTheOrderRules()
+        {
+            var order = Checkout(1);
+            order.GiftMessage = new string('x', 4001);
+            order.Desc = "<script>alert(1)</script>";
+
+            var errors = new PaymentController().GenerateIoHeader(order).Errors.Select(e => e.Description).ToList();
+
+            Assert.Contains("طول متن هدیه حداکثر میتواند 600 کاراکتر باشد", errors);
+            Assert.Contains("متن وارد شده شامل کاراکترهای غیرمجاز است", errors);
+        }
+
+        [Fact]
         public void GenerateIoHeaderFastRegister_SavesTheGuestOrderWithItsAddress()
         {
             var order = Checkout(1);

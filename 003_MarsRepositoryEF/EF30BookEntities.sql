@@ -33,8 +33,10 @@ DROP TABLE IF EXISTS `Item_Like`;
 DROP TABLE IF EXISTS `Item_MailToFriend`;
 DROP TABLE IF EXISTS `Item_Medal`;
 DROP TABLE IF EXISTS `Item_SocialState`;
+DROP TABLE IF EXISTS `Language`;
 DROP TABLE IF EXISTS `LetMeKnow`;
 DROP TABLE IF EXISTS `LetMeKnowType`;
+DROP TABLE IF EXISTS `Maker`;
 DROP TABLE IF EXISTS `Medal`;
 DROP TABLE IF EXISTS `Member`;
 DROP TABLE IF EXISTS `News`;
@@ -59,6 +61,7 @@ DROP TABLE IF EXISTS `SendingType`;
 DROP TABLE IF EXISTS `SocialType`;
 DROP TABLE IF EXISTS `Statistic`;
 DROP TABLE IF EXISTS `StoreQuantity`;
+DROP TABLE IF EXISTS `Translator`;
 DROP TABLE IF EXISTS `Writer`;
 CREATE TABLE `Address` (`Address_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Person` TEXT, `PostalCode` TEXT, `Mobile` TEXT, `Phone` TEXT, `Address1` TEXT, `Member_Id` INT, `City_Id` INT, `Region_Id` INT);
 CREATE TABLE `Adver` (`Adver_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Active` TINYINT(1), `StartDate` TEXT, `StartTime` DATETIME NOT NULL, `FinishDate` TEXT, `FinishTime` DATETIME NOT NULL, `Priority` INT, `Title` TEXT, `PicAddr` TEXT, `Link` TEXT, `AdverType_Id` INT, `Category_Id` INT);
@@ -87,14 +90,16 @@ CREATE TABLE `FirstSubject` (`FirstSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMA
 CREATE TABLE `GiftText` (`GiftText_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Text` TEXT);
 CREATE TABLE `IODetail` (`IODetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT, `Price` DECIMAL(18,2), `DiscountPercent` INT, `RowSum` DECIMAL(18,2), `IOHeader_Id` INT, `Item_Id` INT, `Edition_Id` INT);
 CREATE TABLE `IOHeader` (`IOHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `pDate` TEXT, `Time` DATETIME, `TotalPrice` DECIMAL(18,2), `Payment` DECIMAL(18,2), `Discount` DECIMAL(18,2), `Desc` TEXT, `RefCode` TEXT, `ResCode` TEXT, `Type_Id` TINYINT UNSIGNED, `IsGoBank` TINYINT(1), `LocalStatus` TINYINT UNSIGNED, `SendingStatus` TINYINT UNSIGNED, `Editable` TINYINT(1), `OtherCost` DECIMAL(18,2) NOT NULL, `GiftMessage` TEXT, `Description` TEXT, `Bank_Id` INT, `BonNumber_Id` INT, `IOHeaderParent_Id` INT, `Member_Id` INT, `SendingType_Id` INT, `Address_Id` INT, `PaymentType_Id` INT, `DeliverySchedule_Id` INT);
-CREATE TABLE `Item` (`Item_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `OrginalName` TEXT, `ISBN` TEXT, `WithoutSpace` TEXT, `AdminScore` INT NOT NULL, `ShowCounter` INT, `ShowInSite` TINYINT(1), `ScoreCount` INT, `ScoreSum` INT, `ItemScore` DOUBLE, `CountOfSale` INT, `CountOfLike` INT, `CountOfDislike` INT, `CountOfWish` INT, `CountOfRead` INT, `MaxEdition_Id` INT, `FirstSubject_Id` INT, `Writer_Id` INT, `SecSubject_Id` INT, `ItemType_Id` SMALLINT);
+CREATE TABLE `Item` (`Item_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `OrginalName` TEXT, `ISBN` TEXT, `WithoutSpace` TEXT, `AdminScore` INT NOT NULL, `ShowCounter` INT, `ShowInSite` TINYINT(1), `ScoreCount` INT, `ScoreSum` INT, `ItemScore` DOUBLE, `CountOfSale` INT, `CountOfLike` INT, `CountOfDislike` INT, `CountOfWish` INT, `CountOfRead` INT, `MaxEdition_Id` INT, `FirstSubject_Id` INT, `Language_Id` SMALLINT, `Maker_Id` INT, `Writer_Id` INT, `SecSubject_Id` INT, `Translator_Id` INT, `ItemType_Id` SMALLINT);
 CREATE TABLE `ItemType` (`ItemType_Id` SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `bookType` TINYINT(1) NOT NULL);
 CREATE TABLE `Item_Like` (`Like_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT NOT NULL, `Edition_Id` INT NOT NULL, `LikedOrNot` TINYINT(1) NOT NULL, `Member_Id` INT);
 CREATE TABLE `Item_MailToFriend` (`Friend_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `FriendName` TEXT, `FriendEmail` TEXT, `Item_Id` INT, `Member_Id` INT);
 CREATE TABLE `Item_Medal` (`IM_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Item_Id` INT);
 CREATE TABLE `Item_SocialState` (`SocialState_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `ShareCounter` INT NOT NULL, `SocialType_Id` INT, `Item_Id` INT);
+CREATE TABLE `Language` (`Language_Id` SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT);
 CREATE TABLE `LetMeKnow` (`LetMeKnow_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT NOT NULL, `RegisterDate` TEXT, `RegisterTime` DATETIME NOT NULL, `Reported` TINYINT(1) NOT NULL, `IsWating` TINYINT(1), `Item_Id` INT, `LetMeKnowType_Id` INT, `Member_Id` INT);
 CREATE TABLE `LetMeKnowType` (`LetMeKnowType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `LetMeKnowTypeTitle` TEXT);
+CREATE TABLE `Maker` (`Maker_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `City_Id` SMALLINT, `NonActive` TINYINT(1), `Email` TEXT, `WithoutSpace` TEXT, `pDate` TEXT, `ScoreCount` INT, `ScoreSum` INT, `Active` TINYINT(1), `Description` TEXT, `Priority` INT);
 CREATE TABLE `Medal` (`Medal_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `PicAddr` TEXT);
 CREATE TABLE `Member` (`Member_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Email` TEXT, `UserName` TEXT, `Family` TEXT, `Password` TEXT, `Mobile` TEXT, `Tell` TEXT, `BirthDate` TEXT, `RegisterDate` TEXT);
 CREATE TABLE `News` (`News_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `NewsTitle` TEXT, `Enable` TINYINT(1) NOT NULL, `pDate` TEXT, `pTime` TEXT, `SmallPicAddr` TEXT, `LargePicAddr` TEXT, `Abstract` TEXT, `SourceLink` TEXT);
@@ -119,6 +124,7 @@ CREATE TABLE `SendingType` (`SendingType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY
 CREATE TABLE `SocialType` (`SocialType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `Statistic` (`S_Id` BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY, `pDate` TEXT, `Time` DATETIME, `Member_Id` INT);
 CREATE TABLE `StoreQuantity` (`StoreQuantity_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT NOT NULL, `Edition_Id` INT, `Item_Id` INT);
+CREATE TABLE `Translator` (`Translator_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Desc` TEXT, `Active` TINYINT(1), `Description` TEXT);
 CREATE TABLE `Writer` (`Writer_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Desc` TEXT, `Priority` INT);
 ALTER TABLE `Address` ADD CONSTRAINT `FK_Address_Member` FOREIGN KEY (`Member_Id`) REFERENCES `Member` (`Member_Id`);
 ALTER TABLE `Address` ADD CONSTRAINT `FK_Address_City` FOREIGN KEY (`City_Id`) REFERENCES `City` (`City_Id`);
@@ -158,8 +164,11 @@ ALTER TABLE `IOHeader` ADD CONSTRAINT `FK_IOHeader_Address` FOREIGN KEY (`Addres
 ALTER TABLE `IOHeader` ADD CONSTRAINT `FK_IOHeader_PaymentType` FOREIGN KEY (`PaymentType_Id`) REFERENCES `PaymentType` (`PaymentType_Id`);
 ALTER TABLE `IOHeader` ADD CONSTRAINT `FK_IOHeader_DeliverySchedule` FOREIGN KEY (`DeliverySchedule_Id`) REFERENCES `DeliverySchedule` (`Schedule_Id`);
 ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_FirstSubject` FOREIGN KEY (`FirstSubject_Id`) REFERENCES `FirstSubject` (`FirstSubject_Id`);
+ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_Language` FOREIGN KEY (`Language_Id`) REFERENCES `Language` (`Language_Id`);
+ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_Maker` FOREIGN KEY (`Maker_Id`) REFERENCES `Maker` (`Maker_Id`);
 ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_Writer` FOREIGN KEY (`Writer_Id`) REFERENCES `Writer` (`Writer_Id`);
 ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_SecSubject` FOREIGN KEY (`SecSubject_Id`) REFERENCES `SecSubject` (`SecSubject_Id`);
+ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_Translator` FOREIGN KEY (`Translator_Id`) REFERENCES `Translator` (`Translator_Id`);
 ALTER TABLE `Item` ADD CONSTRAINT `FK_Item_ItemType` FOREIGN KEY (`ItemType_Id`) REFERENCES `ItemType` (`ItemType_Id`);
 ALTER TABLE `Item_Like` ADD CONSTRAINT `FK_Item_Like_Member` FOREIGN KEY (`Member_Id`) REFERENCES `Member` (`Member_Id`);
 ALTER TABLE `Item_Like` ADD CONSTRAINT `FK_Item_Like_Item` FOREIGN KEY (`Item_Id`) REFERENCES `Item` (`Item_Id`);
@@ -207,14 +216,14 @@ SET FOREIGN_KEY_CHECKS=1;
 SET NAMES utf8mb4;
 
 -- One row per visible item with its newest edition: the columns of ItemResult and SiteSearchNormalResult and those
--- the procedures filter on. The model has no Maker, Translator or Language tables and no edition date: those are NULL;
+-- the procedures filter on. The model has no edition date: it is NULL;
 -- prices come from the edition, else from NoBook. DiscountPrice applies the active periodic
 -- discount, else the NoBook default discount, else the second subject's.
 CREATE OR REPLACE VIEW vSiteItem AS
 SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
   SELECT i.Item_Id, i.Name AS ItemName, i.OrginalName, i.ISBN, COALESCE(e.Edition_Id, 0) AS Edition_Id, e.EditionNo,
-    NULL AS EditionDate, i.Writer_Id, w.Name AS Writer, NULL AS Translator_Id, NULL AS Translator, NULL AS Maker_Id,
-    NULL AS Maker, NULL AS Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
+    NULL AS EditionDate, i.Writer_Id, w.Name AS Writer, i.Translator_Id, tr.Name AS Translator, i.Maker_Id,
+    mk.Name AS Maker, i.Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
     COALESCE((SELECT MAX(p.Discount) FROM PeriodicDiscount_Items p JOIN PeriodicDiscount d USING (PeriodicDiscount_Id)
       WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1), nb.DefaultDiscount, s.Discount, 0) AS Discount,
     COALESCE((SELECT SUM(q.Quantity) FROM StoreQuantity q WHERE q.Item_Id = i.Item_Id AND q.Edition_Id <=> e.Edition_Id),
@@ -226,6 +235,8 @@ SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
   FROM Item i
   LEFT JOIN Edition e ON e.Edition_Id = COALESCE(i.MaxEdition_Id, (SELECT MAX(x.Edition_Id) FROM Edition x WHERE x.Item_Id = i.Item_Id))
   LEFT JOIN Writer w ON w.Writer_Id = i.Writer_Id
+  LEFT JOIN Translator tr ON tr.Translator_Id = i.Translator_Id
+  LEFT JOIN Maker mk ON mk.Maker_Id = i.Maker_Id
   LEFT JOIN SecSubject s ON s.SecSubject_Id = i.SecSubject_Id
   LEFT JOIN FirstSubject f ON f.FirstSubject_Id = i.FirstSubject_Id
   LEFT JOIN ItemType t ON t.ItemType_Id = i.ItemType_Id
@@ -467,13 +478,13 @@ CREATE PROCEDURE GetBookDetails(IN item_Id INT, IN member_Id INT)
     NULLIF(v.Edition_Id, 0) AS Edition_Id, IFNULL(v.Writer_Id, 0) AS Writer_Id, v.Writer, v.Translator_Id, v.Translator,
     IFNULL(v.Maker_Id, 0) AS Maker_Id, v.Maker, t.Name AS ItemType, IFNULL(v.FirstSubject_Id, 0) AS FirstSubject_Id,
     NULL AS FirstSubject, IFNULL(v.SecSubject_Id, 0) AS SecSubject_Id, v.SecSubject, IFNULL(v.Category_Id, 0) AS Category_Id,
-    c.CategoryTitle AS Category, NULL AS Language, 0 AS PageNo, COALESCE(e.Weight, nb.Weight, 0) AS Weight, NULL AS BookSize,
+    c.CategoryTitle AS Category, l.Name AS Language, 0 AS PageNo, COALESCE(e.Weight, nb.Weight, 0) AS Weight, NULL AS BookSize,
     NULL AS BookCover, nb.PicAddr, v.VisitCount AS ShowCounter, v.AdminScore, i.CountOfSale, i.CountOfLike, i.CountOfDislike,
     i.CountOfRead, i.CountOfWish, v.StoreQuantity, IFNULL(v.ItemScore, 0) AS ItemScore, IFNULL(i.ScoreCount, 0) AS ScoreCount,
     v.Price AS SalePrice, v.DiscountPrice AS PriceWithDiscount
   FROM vSiteItem v JOIN Item i ON i.Item_Id = v.Item_Id LEFT JOIN ItemType t ON t.ItemType_Id = v.ItemType_Id
   LEFT JOIN Category c ON c.Category_Id = v.Category_Id LEFT JOIN NoBook nb ON nb.Item_Id = v.Item_Id
-  LEFT JOIN Edition e ON e.Edition_Id = v.Edition_Id
+  LEFT JOIN Edition e ON e.Edition_Id = v.Edition_Id LEFT JOIN Language l ON l.Language_Id = v.Language_Id
   WHERE v.Item_Id = item_Id //
 
 -- The category menu: each category's first subjects, each with the second subjects its visible items use.
@@ -520,10 +531,12 @@ DROP PROCEDURE IF EXISTS GetSiteData //
 CREATE PROCEDURE GetSiteData()
   SELECT CAST(t.ContactType_Id AS CHAR) AS `key`, t.Title AS `value` FROM ContactTypeTbl t ORDER BY t.ContactType_Id //
 
--- Makers with their book counts: the model has no Maker table, so an empty list.
+-- The first count active makers with visible items, by Priority, with Description as bio and their visible item count.
 DROP PROCEDURE IF EXISTS GetMakerInfo //
 CREATE PROCEDURE GetMakerInfo(IN count INT)
-  SELECT 0 AS Maker_Id, '' AS Name, '' AS bio, '' AS MetaDSC, 0 AS Priority, 0 AS bookQuantity FROM DUAL WHERE FALSE //
+  SELECT m.Maker_Id, m.Name, m.Description AS bio, NULL AS MetaDSC, IFNULL(m.Priority, 0) AS Priority, COUNT(*) AS bookQuantity
+  FROM Maker m JOIN Item i ON i.Maker_Id = m.Maker_Id AND i.ShowInSite = 1 WHERE IFNULL(m.Active, 1) = 1
+  GROUP BY m.Maker_Id ORDER BY m.Priority IS NULL, m.Priority, bookQuantity DESC, m.Maker_Id LIMIT count //
 
 -- The first count writers with visible items, by Priority, with Desc as bio and their visible item count.
 DROP PROCEDURE IF EXISTS GetvWriterInfo //
@@ -532,15 +545,17 @@ CREATE PROCEDURE GetvWriterInfo(IN count INT)
   FROM Writer w JOIN Item i ON i.Writer_Id = w.Writer_Id AND i.ShowInSite = 1
   GROUP BY w.Writer_Id ORDER BY w.Priority IS NULL, w.Priority, bookQuantity DESC, w.Writer_Id LIMIT count //
 
--- Translators with their book counts: the model has no Translator table, so an empty list.
+-- The first count active translators with visible items, most items first, with Desc as bio.
 DROP PROCEDURE IF EXISTS GetTranslatorInfo //
 CREATE PROCEDURE GetTranslatorInfo(IN count INT)
-  SELECT 0 AS Translator_Id, '' AS Name, '' AS bio, '' AS MetaDSC, 0 AS Priority, 0 AS bookQuantity FROM DUAL WHERE FALSE //
+  SELECT t.Translator_Id, t.Name, t.`Desc` AS bio, NULL AS MetaDSC, 0 AS Priority, COUNT(*) AS bookQuantity
+  FROM Translator t JOIN Item i ON i.Translator_Id = t.Translator_Id AND i.ShowInSite = 1 WHERE IFNULL(t.Active, 1) = 1
+  GROUP BY t.Translator_Id ORDER BY bookQuantity DESC, t.Translator_Id LIMIT count //
 
--- Dashboard totals in one row (no Maker table: MakerCount is NULL); visitors are Statistic rows, today's by Time.
+-- Dashboard totals in one row; visitors are Statistic rows, today's by Time.
 DROP PROCEDURE IF EXISTS GetStatistics //
 CREATE PROCEDURE GetStatistics()
-  SELECT 1 AS `Row`, NULL AS MakerCount, (SELECT COUNT(*) FROM Member) AS MemberCount,
+  SELECT 1 AS `Row`, (SELECT COUNT(*) FROM Maker) AS MakerCount, (SELECT COUNT(*) FROM Member) AS MemberCount,
     (SELECT COUNT(*) FROM vSiteItem) AS ItemCount, (SELECT SUM(q.Quantity) FROM StoreQuantity q) AS SumStoreQuantity,
     (SELECT SUM(i.CountOfSale) FROM Item i) AS SoldItemCount,
     (SELECT COUNT(*) FROM Statistic s WHERE s.Time >= CURDATE()) AS VisitorTodayCount,

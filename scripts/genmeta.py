@@ -19,7 +19,8 @@ JOBS = set("""Address Adver AdverType Bank Banner Basket Bon BonNumber Bon_Item 
 Contact ContactTypeTbl DeliverySchedule Device DistanceType Edition EmailBank EmailBankType Favorite FirstSubject GiftText IODetail
 IOHeader Item ItemType Item_Like Item_MailToFriend Item_Medal Item_SocialState LetMeKnow LetMeKnowType Medal Member News NewsType
 NoBook OrderItem_Detail OrderItem_Header PaymentType PeriodicDiscount PeriodicDiscount_Items Province QuoteOfBook ReadStatus
-Refferal Region SecSubject Section SectionDetail SendPrice SendWeightType SendingType SocialType Statistic StoreQuantity Writer""".split())
+Refferal Region SecSubject Section SectionDetail SendPrice SendWeightType SendingType SocialType Statistic StoreQuantity Writer
+Maker Translator Language""".split())
 SCALARS = {
     "int": ('Type="Int32"', 'Type="int"', "INT"), "Int32": ('Type="Int32"', 'Type="int"', "INT"),
     "long": ('Type="Int64"', 'Type="bigint"', "BIGINT"), "Int64": ('Type="Int64"', 'Type="bigint"', "BIGINT"),

@@ -82,11 +82,11 @@ CREATE TABLE `ContactTypeTbl` (`ContactType_Id` INT NOT NULL AUTO_INCREMENT PRIM
 CREATE TABLE `DeliverySchedule` (`Schedule_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Title` TEXT, `Description` TEXT, `ShowInSite` TINYINT(1), `CreateDate` DATETIME, `Priority` INT);
 CREATE TABLE `Device` (`Device_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `DistanceType` (`DistanceType_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
-CREATE TABLE `Edition` (`Edition_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `EditionNo` INT NOT NULL, `SalePrice` INT, `Weight` INT, `Item_Id` INT);
+CREATE TABLE `Edition` (`Edition_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `EditionNo` INT NOT NULL, `EditionDate` TEXT, `PageNo` INT, `BookSize` TEXT, `BookCover` TEXT, `SalePrice` INT, `Weight` INT, `Item_Id` INT);
 CREATE TABLE `EmailBank` (`Email_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Email` TEXT, `EmailBankType_Id` INT);
 CREATE TABLE `EmailBankType` (`Type_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 CREATE TABLE `Favorite` (`Favorite_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Edition_Id` INT, `Member_Id` INT NOT NULL, `Item_Id` INT NOT NULL, `CreateDate` TEXT, `CreateTime` TEXT, `Item_Like_Id` INT, `ReadStatus_Id` INT);
-CREATE TABLE `FirstSubject` (`FirstSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Category_Id` INT);
+CREATE TABLE `FirstSubject` (`FirstSubject_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Name` TEXT, `Category_Id` INT);
 CREATE TABLE `GiftText` (`GiftText_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Text` TEXT);
 CREATE TABLE `IODetail` (`IODetail_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `Quantity` INT, `Price` DECIMAL(18,2), `DiscountPercent` INT, `RowSum` DECIMAL(18,2), `IOHeader_Id` INT, `Item_Id` INT, `Edition_Id` INT);
 CREATE TABLE `IOHeader` (`IOHeader_Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY, `pDate` TEXT, `Time` DATETIME, `TotalPrice` DECIMAL(18,2), `Payment` DECIMAL(18,2), `Discount` DECIMAL(18,2), `Desc` TEXT, `RefCode` TEXT, `ResCode` TEXT, `Type_Id` TINYINT UNSIGNED, `IsGoBank` TINYINT(1), `LocalStatus` TINYINT UNSIGNED, `SendingStatus` TINYINT UNSIGNED, `Editable` TINYINT(1), `OtherCost` DECIMAL(18,2) NOT NULL, `GiftMessage` TEXT, `Description` TEXT, `Bank_Id` INT, `BonNumber_Id` INT, `IOHeaderParent_Id` INT, `Member_Id` INT, `SendingType_Id` INT, `Address_Id` INT, `PaymentType_Id` INT, `DeliverySchedule_Id` INT);
@@ -216,13 +216,12 @@ SET FOREIGN_KEY_CHECKS=1;
 SET NAMES utf8mb4;
 
 -- One row per visible item with its newest edition: the columns of ItemResult and SiteSearchNormalResult and those
--- the procedures filter on. The model has no edition date: it is NULL;
--- prices come from the edition, else from NoBook. DiscountPrice applies the active periodic
--- discount, else the NoBook default discount, else the second subject's.
+-- the procedures filter on. Prices come from the edition, else from NoBook. DiscountPrice applies the active
+-- periodic discount, else the NoBook default discount, else the second subject's.
 CREATE OR REPLACE VIEW vSiteItem AS
 SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
   SELECT i.Item_Id, i.Name AS ItemName, i.OrginalName, i.ISBN, COALESCE(e.Edition_Id, 0) AS Edition_Id, e.EditionNo,
-    NULL AS EditionDate, i.Writer_Id, w.Name AS Writer, i.Translator_Id, tr.Name AS Translator, i.Maker_Id,
+    e.EditionDate, i.Writer_Id, w.Name AS Writer, i.Translator_Id, tr.Name AS Translator, i.Maker_Id,
     mk.Name AS Maker, i.Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
     COALESCE((SELECT MAX(p.Discount) FROM PeriodicDiscount_Items p JOIN PeriodicDiscount d USING (PeriodicDiscount_Id)
       WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1), nb.DefaultDiscount, s.Discount, 0) AS Discount,
@@ -230,7 +229,7 @@ SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
       nb.NoBookQuantity, 0) AS StoreQuantity,
     COALESCE(i.ShowCounter, 0) AS VisitCount, i.ItemScore, i.AdminScore, COALESCE(i.CountOfSale, 0) AS CountOfSale,
     (SELECT COUNT(*) FROM Item_Medal m WHERE m.Item_Id = i.Item_Id) AS MedalsCount, nb.`Desc`, i.ItemType_Id,
-    COALESCE(t.bookType, nb.Item_Id IS NULL) AS IsBook, i.FirstSubject_Id, i.SecSubject_Id, s.Name AS SecSubject,
+    COALESCE(t.bookType, nb.Item_Id IS NULL) AS IsBook, i.FirstSubject_Id, f.Name AS FirstSubject, i.SecSubject_Id, s.Name AS SecSubject,
     f.Category_Id, CONCAT_WS(' ', i.Name, i.OrginalName, i.ISBN, i.WithoutSpace, w.Name) AS SearchText
   FROM Item i
   LEFT JOIN Edition e ON e.Edition_Id = COALESCE(i.MaxEdition_Id, (SELECT MAX(x.Edition_Id) FROM Edition x WHERE x.Item_Id = i.Item_Id))
@@ -477,9 +476,9 @@ CREATE PROCEDURE GetBookDetails(IN item_Id INT, IN member_Id INT)
   SELECT v.Item_Id, v.ItemName AS Name, v.OrginalName, v.ISBN, v.EditionDate, IFNULL(v.EditionNo, 0) AS EditionNo,
     NULLIF(v.Edition_Id, 0) AS Edition_Id, IFNULL(v.Writer_Id, 0) AS Writer_Id, v.Writer, v.Translator_Id, v.Translator,
     IFNULL(v.Maker_Id, 0) AS Maker_Id, v.Maker, t.Name AS ItemType, IFNULL(v.FirstSubject_Id, 0) AS FirstSubject_Id,
-    NULL AS FirstSubject, IFNULL(v.SecSubject_Id, 0) AS SecSubject_Id, v.SecSubject, IFNULL(v.Category_Id, 0) AS Category_Id,
-    c.CategoryTitle AS Category, l.Name AS Language, 0 AS PageNo, COALESCE(e.Weight, nb.Weight, 0) AS Weight, NULL AS BookSize,
-    NULL AS BookCover, nb.PicAddr, v.VisitCount AS ShowCounter, v.AdminScore, i.CountOfSale, i.CountOfLike, i.CountOfDislike,
+    v.FirstSubject, IFNULL(v.SecSubject_Id, 0) AS SecSubject_Id, v.SecSubject, IFNULL(v.Category_Id, 0) AS Category_Id,
+    c.CategoryTitle AS Category, l.Name AS Language, IFNULL(e.PageNo, 0) AS PageNo, COALESCE(e.Weight, nb.Weight, 0) AS Weight, e.BookSize,
+    e.BookCover, nb.PicAddr, v.VisitCount AS ShowCounter, v.AdminScore, i.CountOfSale, i.CountOfLike, i.CountOfDislike,
     i.CountOfRead, i.CountOfWish, v.StoreQuantity, IFNULL(v.ItemScore, 0) AS ItemScore, IFNULL(i.ScoreCount, 0) AS ScoreCount,
     v.Price AS SalePrice, v.DiscountPrice AS PriceWithDiscount
   FROM vSiteItem v JOIN Item i ON i.Item_Id = v.Item_Id LEFT JOIN ItemType t ON t.ItemType_Id = v.ItemType_Id
@@ -490,7 +489,7 @@ CREATE PROCEDURE GetBookDetails(IN item_Id INT, IN member_Id INT)
 -- The category menu: each category's first subjects, each with the second subjects its visible items use.
 DROP PROCEDURE IF EXISTS GetCategoryFirstSecondSubjectList //
 CREATE PROCEDURE GetCategoryFirstSecondSubjectList()
-  SELECT c.Category_Id, c.CategoryTitle, f.FirstSubject_Id, NULL AS FirstSubjectName, s.SecSubject_Id, s.Name AS SecSubjectName
+  SELECT c.Category_Id, c.CategoryTitle, f.FirstSubject_Id, f.Name AS FirstSubjectName, s.SecSubject_Id, s.Name AS SecSubjectName
   FROM Category c JOIN FirstSubject f ON f.Category_Id = c.Category_Id
   LEFT JOIN (SELECT DISTINCT i.FirstSubject_Id, i.SecSubject_Id FROM Item i WHERE i.ShowInSite = 1 AND i.SecSubject_Id IS NOT NULL) p
     ON p.FirstSubject_Id = f.FirstSubject_Id
@@ -500,7 +499,7 @@ CREATE PROCEDURE GetCategoryFirstSecondSubjectList()
 -- The first subjects of a category (the model has no first subject name: Name is NULL).
 DROP PROCEDURE IF EXISTS GetFirstByCat //
 CREATE PROCEDURE GetFirstByCat(IN CategoryId INT)
-  SELECT f.FirstSubject_Id, NULL AS Name FROM FirstSubject f WHERE f.Category_Id = CategoryId ORDER BY f.FirstSubject_Id //
+  SELECT f.FirstSubject_Id, f.Name FROM FirstSubject f WHERE f.Category_Id = CategoryId ORDER BY f.FirstSubject_Id //
 
 -- The second subjects used by visible items of first subject firstId in category CategoryId (0 = any).
 DROP PROCEDURE IF EXISTS GetSecondSubjectListByFirst //

@@ -12,6 +12,14 @@ namespace Mars.Model
 
         public int EditionNo { get; set; }
 
+        public string EditionDate { get; set; }
+
+        public int? PageNo { get; set; }
+
+        public string BookSize { get; set; }
+
+        public string BookCover { get; set; }
+
         public int? SalePrice { get; set; }
 
         public int? Weight { get; set; }

@@ -10,6 +10,8 @@ namespace Mars.Model
     {
         public int FirstSubject_Id { get; set; }
 
+        public string Name { get; set; }
+
         public virtual IList<Item> Items { get; set; }
 
         public virtual IList<MiddleSubject> MiddleSubjects { get; set; }

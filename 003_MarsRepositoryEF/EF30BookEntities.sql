@@ -209,7 +209,7 @@ SET FOREIGN_KEY_CHECKS=1;
 -- The procedures the repositories call through ObjectContext.ExecuteFunction, with the SQL Server names and parameters.
 -- Lists: PageNumber is 1-based with recordCount rows a page, countResult the number of matching rows before paging;
 -- sortType a SortByText name (Price, EditionDate, VisitCount, ItemScore) or its Persian label, sortStyle/sortOrder
--- 1 = ascending, otherwise the procedure's own order; withInventoryOnly keeps items in stock, withMedalsOnly items with
+-- 1 = ascending, otherwise descending; withInventoryOnly keeps items in stock, withMedalsOnly items with
 -- an Item_Medal. Only items with ShowInSite (and NoBookShowInSite not cleared) are listed. TypeList: 1 books only,
 -- 2 other goods only, anything else all. Id filters: 0 (or '' for lists of ids) = any. store_Id and midSubject_Id
 -- are not applied: the model has no Store column on StoreQuantity and no MiddleSubject table.
@@ -486,7 +486,7 @@ CREATE PROCEDURE GetBookDetails(IN item_Id INT, IN member_Id INT)
   LEFT JOIN Edition e ON e.Edition_Id = v.Edition_Id LEFT JOIN Language l ON l.Language_Id = v.Language_Id
   WHERE v.Item_Id = item_Id //
 
--- The category menu: each category's first subjects, each with the second subjects its visible items use.
+-- The category menu: each site (not mobile) category's first subjects, each with the second subjects its visible items use.
 DROP PROCEDURE IF EXISTS GetCategoryFirstSecondSubjectList //
 CREATE PROCEDURE GetCategoryFirstSecondSubjectList()
   SELECT c.Category_Id, c.CategoryTitle, f.FirstSubject_Id, f.Name AS FirstSubjectName, s.SecSubject_Id, s.Name AS SecSubjectName
@@ -494,6 +494,7 @@ CREATE PROCEDURE GetCategoryFirstSecondSubjectList()
   LEFT JOIN (SELECT DISTINCT i.FirstSubject_Id, i.SecSubject_Id FROM Item i WHERE i.ShowInSite = 1 AND i.SecSubject_Id IS NOT NULL) p
     ON p.FirstSubject_Id = f.FirstSubject_Id
   LEFT JOIN SecSubject s ON s.SecSubject_Id = p.SecSubject_Id
+  WHERE c.IsMobile = 0
   ORDER BY c.Category_Id, f.FirstSubject_Id, s.Priority IS NULL, s.Priority, s.SecSubject_Id //
 
 -- The first subjects of a category (the model has no first subject name: Name is NULL).
@@ -512,7 +513,7 @@ CREATE PROCEDURE GetSecondSubjectListByFirst(IN CategoryId INT, IN firstId INT)
 -- count items related to item_Id: same writer or second subject; same writer, then in stock, then best sellers first.
 DROP PROCEDURE IF EXISTS GetSiteSearchRelated //
 CREATE PROCEDURE GetSiteSearchRelated(IN count INT, IN item_Id INT, IN edition_Id INT)
-  SELECT ROW_NUMBER() OVER w AS `Row`, v.Item_Id, v.ItemName AS BookName, v.Edition_Id, v.Maker_Id, v.Maker, v.Price, v.StoreQuantity
+  SELECT ROW_NUMBER() OVER w AS `Row`, v.Item_Id, v.ItemName AS BookName, v.Edition_Id, v.Maker_Id, v.Maker, v.Price, v.DiscountPrice, v.StoreQuantity
   FROM vSiteItem v JOIN Item i ON i.Item_Id = item_Id
   WHERE v.Item_Id <> i.Item_Id AND (v.Writer_Id = i.Writer_Id OR v.SecSubject_Id = i.SecSubject_Id)
   WINDOW w AS (ORDER BY v.Writer_Id <=> i.Writer_Id DESC, v.StoreQuantity > 0 DESC, v.CountOfSale DESC, v.Item_Id DESC)

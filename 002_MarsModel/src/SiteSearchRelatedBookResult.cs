@@ -21,6 +21,8 @@ namespace Mars.Model
 
         public int Price { get; set; }
 
+        public int DiscountPrice { get; set; }
+
         public int StoreQuantity { get; set; }
     }
 }

@@ -116,9 +116,16 @@ namespace Mars.Facade
 
         public OperationResult<IList<SectionDetailDTO>> GetSectionDetailBySectionType(SectionType sectionType, int memberId)
         {
-            var details = _sectionDetailRepository.GetSectionDetailBySectionType(sectionType).Where(d => d.Item != null && d.Item.ShowInSite == true)
-                .Select(d => new SectionDetailDTO { SectionDetail_Id = d.SectionDetail_Id, Item_Id = d.Item.Item_Id, ItemName = d.Item.Name, Edition_Id = d.Edition != null ? d.Edition.Edition_Id : 0 }).ToList();
-            return new OperationResult<IList<SectionDetailDTO>> { Result = WithMemberFlags(details, memberId) };
+            int total;
+            var details = _sectionDetailRepository.GetSectionDetailBySectionType(sectionType);
+            var rows = _itemRepository.GetCategortyListByStoreProcedure(1, 0, (int)sectionType, "", details.Count, "", false, false, false, out total);
+            var items = details.Where(d => d.Item != null).Join(rows, d => d.Item.Item_Id, r => r.Item_Id, (d, r) =>
+            {
+                var item = Fill<SectionDetailDTO>(r);
+                item.SectionDetail_Id = d.SectionDetail_Id;
+                return item;
+            }).ToList();
+            return new OperationResult<IList<SectionDetailDTO>> { Result = WithMemberFlags(items, memberId) };
         }
 
         public OperationResult<IList<SectionDTO>> GetCategorySections(string catName, int memberId)

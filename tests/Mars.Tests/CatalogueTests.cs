@@ -112,6 +112,7 @@ namespace Mars.Tests
 
             Assert.Equal(otherId, related.Item_Id);
             Assert.Equal("کتاب 200", related.ItemName);
+            Assert.Equal(200, related.DiscountPrice);
         }
 
         [Fact]
@@ -152,7 +153,7 @@ namespace Mars.Tests
             Assert.Equal(new[] { sectionId }, product.GetHomeSections(categoryId, "0").Result.Select(s => s.Section_Id));
             Assert.Equal(itemId, product.GetSectionDetailsBySectionName("0", name).Result.Single().Items.Single().Item_Id);
             Assert.Equal(name, product.GetSectionsByCategory(title, "0").Result.Single().SectionName);
-            Assert.Contains(newId, product.GetSectionDetailBySectionType(3, "0").Result.Select(d => d.Item_Id));
+            Assert.Equal(200, product.GetSectionDetailBySectionType(3, "0").Result.Single(d => d.Item_Id == newId).Price);
             Assert.Equal(itemId, product.GetCalender("0", name).Result.Single().Item_Id);
         }
 
@@ -185,14 +186,17 @@ namespace Mars.Tests
             var title = TestSite.Unique("cat");
             int firstSubjectId;
             Category(title, out firstSubjectId);
+            TestSite.Insert("insert into Category (CategoryTitle, IsMobile) values (@p0, 1)", title + "m");
             var secSubjectId = TestSite.Insert("insert into SecSubject (Name, Discount) values ('رمان', 0)");
             Item(100, "FirstSubject_Id", firstSubjectId);
             TestSite.Insert("update Item set SecSubject_Id = @p0 where FirstSubject_Id = @p1", secSubjectId, firstSubjectId);
 
-            var category = new ProductController().GetAllCategory(0).Result.Single(c => c.Title == title);
+            var categories = new ProductController().GetAllCategory(0).Result;
+            var category = categories.Single(c => c.Title == title);
 
             Assert.Equal(firstSubjectId, category.Children.Single().Id);
             Assert.Equal("رمان", category.Children.Single().Children.Single().Title);
+            Assert.DoesNotContain(categories, c => c.Title == title + "m");
         }
 
         [Fact]

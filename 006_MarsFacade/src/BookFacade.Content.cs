@@ -19,6 +19,8 @@ namespace Mars.Facade
             if (socialState == null)
             {
                 socialState = new Item_SocialState { Item = _itemRepository.FindBy(itemId), SocialType = _socialTypeRepository.FindBy(socialTypeId) };
+                if (socialState.Item == null || socialState.SocialType == null)
+                    return;
                 _item_SocialStateRepository.Add(socialState);
             }
             socialState.ShareCounter++;
@@ -62,6 +64,8 @@ namespace Mars.Facade
                 operationResult.AddError(error);
             if (quote.Item == null)
                 operationResult.AddError(new Error { Description = "کتابی با این مشخصات وجود ندارد" });
+            if (quote.Member == null)
+                operationResult.AddError(new Error { Description = "کاربری با این مشخصات وجود ندارد" });
             if (!operationResult.Success)
                 return operationResult;
             _quoteOfBookRepository.Add(quote);

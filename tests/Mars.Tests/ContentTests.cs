@@ -28,9 +28,10 @@ namespace Mars.Tests
 
             new ProductController().ShareSocialNetwork(itemId, socialTypeId);
             new ProductController().ShareSocialNetwork(itemId, socialTypeId);
+            new ProductController().ShareSocialNetwork(-1, socialTypeId);
 
             DataContextFactory.Reset30BookModelDataContext();
-            Assert.Equal(2, new Item_SocialStateRepository(new EFUnitOfWork()).Filter(it => it.Item.Item_Id == itemId).Single().ShareCounter);
+            Assert.Equal(2, new Item_SocialStateRepository(new EFUnitOfWork()).Filter(it => it.SocialType.SocialType_Id == socialTypeId).Single().ShareCounter);
         }
 
         [Fact]
@@ -56,9 +57,9 @@ namespace Mars.Tests
         [Fact]
         public void Quotes_AnswerTheirErrors()
         {
-            var quote = new QuoteOfBookDTO { Quote = "", Item_Id = -1, EncryptMember_Id = Cryptography.EncryptASymmetric("1") };
+            var quote = new QuoteOfBookDTO { Quote = "", Item_Id = -1, EncryptMember_Id = Cryptography.EncryptASymmetric("-1") };
 
-            Assert.Equal(new[] { "Quote Text Required", "کتابی با این مشخصات وجود ندارد" }, new ProductController().SaveQuoteOfBook(quote).Errors.Select(it => it.Description));
+            Assert.Equal(new[] { "Quote Text Required", "کتابی با این مشخصات وجود ندارد", "کاربری با این مشخصات وجود ندارد" }, new ProductController().SaveQuoteOfBook(quote).Errors.Select(it => it.Description));
             Assert.Equal("جمله ای با این مشخصات وجود ندارد", new ProductController().LikeQuoteOfBook(new QuoteOfBookDTO { Quote_Id = -1 }).Errors.Single().Description);
         }
 

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Web;
 using Mars.Facade.Stubs;
 using Mars.Infrastructure;
-using Mars.Infrastructure.Helper;
 using Mars.Model;
 
 namespace Mars.Facade
@@ -224,6 +223,8 @@ namespace Mars.Facade
                 result.AddError(new Error { Description = "سفارشی با این مشخصات وجود ندارد" });
                 return result;
             }
+            if (header.LocalStatus == (byte)LocalStatus.REGISTERED)
+                return result;
             header.IsGoBank = true;
             header.ResCode = form["ResCode"];
             if (form["ResCode"] == "0" && MellatGateway.Verify(header.IOHeader_Id, Convert.ToInt64(form["SaleReferenceId"])))
@@ -279,7 +280,7 @@ namespace Mars.Facade
         {
             return new IOHeader
             {
-                pDate = PersianCalendar.ConvertToPersianDate(DateTime.Now.ToString("yyyy/MM/dd")),
+                pDate = MemberFacade.PersianToday(),
                 Time = DateTime.Now,
                 Type_Id = (byte)IOHeader_Type.FOROOSH,
                 LocalStatus = (byte)LocalStatus.PENDING,
@@ -289,8 +290,8 @@ namespace Mars.Facade
         }
 
         /// <summary>
-        /// The order of a signed-in member (his address) or, with fastRegister, of a guest (the address in Desc); the
-        /// voucher must be free and every line in stock.
+        /// The order of a signed-in member (his address and free voucher) or, with fastRegister, of a guest (the address
+        /// in Desc; the guest checkout takes no voucher off); every line must be in stock.
         /// </summary>
         private OperationResult<string> SaveIOHeader(IOHeaderDTO dto, bool fastRegister)
         {
@@ -321,7 +322,7 @@ namespace Mars.Facade
                 header.Address = _addressRepository.GetMemberAddress(dto.Member_Id).FirstOrDefault(a => a.Address_Id == dto.Address_Id);
             }
             var result = new OperationResult<string> { Errors = (fastRegister ? header.ValidateFastRegister() : header.Validate()).Errors };
-            if (dto.BonNumber_Id > 0 && (header.BonNumber = CheckBonIsFree(dto.BonNumber_Id, dto.Member_Id)) == null)
+            if (!fastRegister && dto.BonNumber_Id > 0 && (header.BonNumber = CheckBonIsFree(dto.BonNumber_Id, dto.Member_Id)) == null)
                 result.AddError(new Error { Description = "این کد تخفیف قبلا استفاده شده است" });
             foreach (var d in dto.IODetails.Where(d => CalculateStoreQuantity(d.Item_Id, d.Edition_Id).Result < d.Quantity))
                 result.AddError(new Error { Description = "موجودی کالای انتخاب شده کمتر از تعداد سفارش است" });

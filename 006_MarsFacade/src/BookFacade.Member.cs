@@ -98,7 +98,7 @@ namespace Mars.Facade
             var favorites = _favoriteRepository.Filter(it => it.Member_Id == memberId && (status == 0 || it.ReadStatus.ReadStatus_Id == status)).OrderByDescending(it => it.Favorite_Id).ToList();
             return new OperationResult<IList<FavoriteDTO>>
             {
-                Result = favorites.Select(it => new FavoriteDTO { Favorite_Id = it.Favorite_Id, Item_Id = it.Item_Id, Edition_Id = it.Edition_Id, ItemName = it.Item.Name, ReadStatus_Id = it.ReadStatus == null ? (int?)null : it.ReadStatus.ReadStatus_Id, CreateDate = it.CreateDate }).ToList()
+                Result = favorites.Select(it => new FavoriteDTO { Favorite_Id = it.Favorite_Id, Member_Id = it.Member_Id, Item_Id = it.Item_Id, Edition_Id = it.Edition_Id, ItemName = it.Item.Name, ReadStatus_Id = it.ReadStatus == null ? (int?)null : it.ReadStatus.ReadStatus_Id, CreateDate = it.CreateDate }).ToList()
             };
         }
 
@@ -106,7 +106,7 @@ namespace Mars.Facade
         {
             var operationResult = new OperationResult();
             var stored = _favoriteRepository.FindBy(favorite.Favorite_Id);
-            if (stored == null)
+            if (stored == null || stored.Member_Id != favorite.Member_Id)
             {
                 operationResult.AddError(new Error { Description = "این کالا در لیست علاقه مندی ها نیست" });
                 return operationResult;

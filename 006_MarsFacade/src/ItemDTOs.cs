@@ -79,6 +79,7 @@ namespace Mars.Facade
     public class FavoriteDTO
     {
         public int Favorite_Id { get; set; }
+        public int Member_Id { get; set; }
         public int Item_Id { get; set; }
         public int? Edition_Id { get; set; }
         public string ItemName { get; set; }

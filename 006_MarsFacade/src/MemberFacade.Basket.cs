@@ -20,7 +20,7 @@ namespace Mars.Facade
                     Mobile = a.Mobile,
                     Phone = a.Phone,
                     Address1 = a.Address1,
-                    CityDTO = a.City == null ? null : new CityDTO { DistanceType_Id = a.City.DistanceType_Id ?? 0, CityName = a.City.CityName }
+                    CityDTO = a.City == null ? null : MapCity(a.City)
                 }).ToList()
             };
         }

@@ -124,7 +124,12 @@ namespace Mars.Facade
 
         private static IList<CityDTO> MapCities(IList<City> cities)
         {
-            return cities.OrderBy(it => it.CityName).Select(it => new CityDTO { City_Id = it.City_Id, CityName = it.CityName, DistanceType_Id = it.DistanceType_Id ?? 0 }).ToList();
+            return cities.OrderBy(it => it.CityName).Select(MapCity).ToList();
+        }
+
+        private static CityDTO MapCity(City city)
+        {
+            return new CityDTO { City_Id = city.City_Id, CityName = city.CityName, DistanceType_Id = city.DistanceType_Id ?? 0 };
         }
 
         public IList<ProvinceDTO> GetProvinceList()

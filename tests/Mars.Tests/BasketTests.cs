@@ -185,6 +185,7 @@ namespace Mars.Tests
             var guest = new IOHeaderDTO
             {
                 SendingType_Id = order.SendingType_Id,
+                BonNumber_Id = TestSite.Insert("insert into BonNumber (Number, Bon_Id) values (@p0, @p1)", TestSite.Unique("bon"), TestSite.Insert("insert into Bon (BonType, forSpecialItems, BuyAmount) values (2, 0, 15000)")),
                 BasketCookie = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { Book(0, 2) }),
                 Desc = string.Join("#", "علی", "", "0912", "", "", "خیابان زند", city.City_Id, city.Province.Province_Id)
             };
@@ -194,6 +195,7 @@ namespace Mars.Tests
             Assert.Equal("فارس#شیراز#علی#0912#0912###خیابان زند#", header.Desc);
             Assert.Equal(210000, header.Payment);
             Assert.Null(header.Member);
+            Assert.Null(header.BonNumber);
         }
 
         [Fact]
@@ -285,6 +287,7 @@ namespace Mars.Tests
             var header = Order(new PaymentController().GenerateIoHeader(order));
 
             Assert.True(Callback(order, header, true).Success);
+            Assert.True(Callback(order, header, false).Success);
 
             header = new IOHeaderRepository(new EFUnitOfWork()).FindBy(header.IOHeader_Id);
             Assert.Equal(new object[] { (byte)LocalStatus.REGISTERED, "0", "7781", true }, new object[] { header.LocalStatus, header.ResCode, header.RefCode, header.IsGoBank });

@@ -88,6 +88,7 @@ namespace Mars.Tests
 
             var favorite = new ProductController().GetFavoriteListByMember(token, 1).Result.Single();
             Assert.Equal("کتاب", favorite.ItemName);
+            Assert.False(new ProductController().RemoveFavorite(new FavoriteDTO { Favorite_Id = favorite.Favorite_Id }).Success);
             Assert.True(new ProductController().RemoveFavorite(favorite).Success);
             Assert.Empty(new ProductController().GetFavoriteListByMember(token, 0).Result);
         }

@@ -291,7 +291,7 @@ namespace Mars.Facade
 
         /// <summary>
         /// The order of a signed-in member (his address and free voucher) or, with fastRegister, of a guest (the address
-        /// in Desc; the guest checkout takes no voucher off); every line must be in stock.
+        /// in Desc; the guest checkout takes no voucher off); it needs a line, and every line in stock.
         /// </summary>
         private OperationResult<string> SaveIOHeader(IOHeaderDTO dto, bool fastRegister)
         {
@@ -324,6 +324,8 @@ namespace Mars.Facade
             var result = new OperationResult<string> { Errors = (fastRegister ? header.ValidateFastRegister() : header.Validate()).Errors };
             if (!fastRegister && dto.BonNumber_Id > 0 && (header.BonNumber = CheckBonIsFree(dto.BonNumber_Id, dto.Member_Id)) == null)
                 result.AddError(new Error { Description = "این کد تخفیف قبلا استفاده شده است" });
+            if (!header.IODetails.Any())
+                result.AddError(new Error { Description = "سبد خرید شما خالی است" });
             foreach (var d in dto.IODetails.Where(d => CalculateStoreQuantity(d.Item_Id, d.Edition_Id).Result < d.Quantity))
                 result.AddError(new Error { Description = "موجودی کالای انتخاب شده کمتر از تعداد سفارش است" });
             if (!result.Success)

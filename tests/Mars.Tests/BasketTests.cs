@@ -135,6 +135,7 @@ namespace Mars.Tests
             Assert.Equal((byte)LocalStatus.PENDING, header.LocalStatus);
             Assert.Equal(180000, header.IODetails.Single().RowSum);
             Assert.Empty(new PaymentController().GetBasketItemByMemberId(order.EncryptedMember_Id).Result);
+            Assert.Equal("سبد خرید شما خالی است", new PaymentController().GenerateIoHeader(order).Errors.Single().Description);
         }
 
         [Fact]

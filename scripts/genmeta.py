@@ -1,11 +1,12 @@
 #!/usr/bin/env python3
 """Writes the EF model metadata (003_MarsRepositoryEF/EF30BookEntities.csdl, .ssdl, .msl) and the tables part of
 EF30BookEntities.sql from the model classes (002_MarsModel/src) and the repositories (003_MarsRepositoryEF/src).
-Entity sets are the repositories' GetEntitySetName() and every entity their navigation properties reach; function
-imports are the ExecuteFunction calls with their ObjectParameters. The stored procedures part of the .sql file, after
-the line PROCS, is kept as it is. Run: python3 scripts/genmeta.py"""
+Entity sets are the entities of JOBS, named as the types (as the repositories' GetEntitySetName() name them); of each,
+the properties and navigation properties that some code or procedure names are mapped, keys and foreign keys always.
+Function imports are the ExecuteFunction calls with their ObjectParameters. The stored procedures part of the .sql
+file, after the line PROCS, is kept as it is. Run after a model class, or the code that uses it, changes:
+python3 scripts/genmeta.py"""
 import os, re, glob
-from xml.sax.saxutils import escape
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 MODEL, REPO = os.path.join(ROOT, "002_MarsModel/src"), os.path.join(ROOT, "003_MarsRepositoryEF/src")
@@ -13,7 +14,6 @@ NS, STORE = "EF30BookModel", "EF30BookModel.Store"
 PROCS = "-- Stored procedures"
 # navigation pairs the names alone do not settle: (type, reference) -> collection on the other side, or None
 PAIRS = {("IOHeader", "IOHeaderParent"): "IOHeaderRecursive"}
-# scalar types: C# -> (CSDL type and facets, SSDL type and facets, MariaDB type)
 # the entity sets that the jobs reach; navigation properties to other types stay unmapped
 JOBS = set("""Address Adver AdverType Bank Banner Basket Bon BonNumber Bon_Item Campaign CampaignDetail Category City Comment
 Contact ContactTypeTbl DeliverySchedule Device DistanceType Edition EmailBank EmailBankType Favorite FirstSubject GiftText IODetail
@@ -21,6 +21,7 @@ IOHeader Item ItemType Item_Like Item_MailToFriend Item_Medal Item_SocialState L
 NoBook OrderItem_Detail OrderItem_Header PaymentType PeriodicDiscount PeriodicDiscount_Items Province QuoteOfBook ReadStatus
 Refferal Region SecSubject Section SectionDetail SendPrice SendWeightType SendingType SocialType Statistic StoreQuantity Writer
 Maker Translator Language""".split())
+# scalar types: C# -> (CSDL type and facets, SSDL type and facets, MariaDB type)
 SCALARS = {
     "int": ('Type="Int32"', 'Type="int"', "INT"), "Int32": ('Type="Int32"', 'Type="int"', "INT"),
     "long": ('Type="Int64"', 'Type="bigint"', "BIGINT"), "Int64": ('Type="Int64"', 'Type="bigint"', "BIGINT"),

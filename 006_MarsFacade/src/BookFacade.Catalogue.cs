@@ -109,7 +109,7 @@ namespace Mars.Facade
         public OperationResult<IList<ItemDTO>> GetDiscountItems(int minDiscount, int memberId)
         {
             int total;
-            var rows = _itemRepository.GetDiscountItems(1, minDiscount, PersianCalendar.ConvertToPersianDate(DateTime.Now.ToString("yyyy/MM/dd")), DateTime.Now.ToString("HH:mm"),
+            var rows = _itemRepository.GetDiscountItems(1, minDiscount, MemberFacade.PersianToday(), DateTime.Now.ToString("HH:mm"),
                 Static.DefRecordCount, "", false, false, false, out total);
             return new OperationResult<IList<ItemDTO>> { Result = ToItemDTOs(rows, memberId) };
         }

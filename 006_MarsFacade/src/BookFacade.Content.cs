@@ -6,7 +6,6 @@ using System.Runtime.Caching;
 using System.Web.Configuration;
 using System.Xml.Linq;
 using Mars.Infrastructure;
-using Mars.Infrastructure.Helper;
 using Mars.Model;
 
 namespace Mars.Facade
@@ -57,7 +56,7 @@ namespace Mars.Facade
                 Item = _itemRepository.FindBy(quoteOfBook.Item_Id),
                 Member = _memberRepository.FindBy(quoteOfBook.Member_Id),
                 CreateDate = DateTime.Now,
-                CreatePersianDate = PersianCalendar.ConvertToPersianDate(DateTime.Now.ToString("yyyy/MM/dd")),
+                CreatePersianDate = MemberFacade.PersianToday(),
                 CreateTime = DateTime.Now.ToString("HH:mm")
             };
             foreach (var error in quote.Validate().Errors)

@@ -182,10 +182,7 @@ namespace Mars.Facade
         public OperationResult<IList<Banner>> GetActiveBanner(string catName)
         {
             // plain copies without navigation properties, so the JSON does not follow Category and Section
-            return new OperationResult<IList<Banner>>
-            {
-                Result = _bannerRepository.ActiveBanner(catName).Select(it => new Banner { Banner_Id = it.Banner_Id, Enable = it.Enable, Priority = it.Priority, Title = it.Title, PicAddr = it.PicAddr, Link = it.Link }).ToList()
-            };
+            return new OperationResult<IList<Banner>> { Result = _bannerRepository.ActiveBanner(catName).Select(Fill<Banner>).ToList() };
         }
 
         public void clearCache()

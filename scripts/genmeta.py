@@ -102,13 +102,12 @@ def key_of(cls):
     return k
 
 
-# ---- entity sets from the repositories, and the function imports
-sets, functions = {}, []
+# ---- the keys the repositories' FindBy compare, and the function imports
+functions = []
 for path in sorted(glob.glob(os.path.join(REPO, "*.cs"))):
     text = read(path)
     m = re.search(r"class\s+\w+\s*:\s*Repository<(\w+),", text)
     if m:
-        sets[m.group(1)] = m.group(1)
         k = re.search(r"FindBy\(\w+ \w+\)\s*\{\s*return[^;]*?\(\s*(\w+)\s*=>\s*\1\.(\w+)\s*==", text)
         if k:
             KEYS[m.group(1)] = k.group(2)

@@ -214,17 +214,30 @@ SET FOREIGN_KEY_CHECKS=1;
 -- 2 other goods only, anything else all. Id filters: 0 (or '' for lists of ids) = any. store_Id and midSubject_Id
 -- are not applied: the model has no Store column on StoreQuantity and no MiddleSubject table.
 SET NAMES utf8mb4;
+DELIMITER //
+-- A time as Persian 'yyyy/MM/dd HH:mm' text, the date as PersianCalendar.ConvertToPersianDate writes it (33-year cycles)
+DROP FUNCTION IF EXISTS PersianNow //
+CREATE FUNCTION PersianNow(g DATETIME) RETURNS CHAR(16) NOT DETERMINISTIC BEGIN
+  DECLARE d INT DEFAULT TO_DAYS(g) + 355667;
+  DECLARE y INT DEFAULT 33 * (d DIV 12053) + 4 * (d MOD 12053 DIV 1461) - 1595;
+  SET d = d MOD 12053 MOD 1461;
+  IF d > 365 THEN SET y = y + (d - 1) DIV 365, d = (d - 1) MOD 365; END IF;
+  RETURN CONCAT(y, '/', LPAD(IF(d < 186, 1 + d DIV 31, 7 + (d - 186) DIV 30), 2, '0'), '/', LPAD(1 + IF(d < 186, d MOD 31, (d - 186) MOD 30), 2, '0'), DATE_FORMAT(g, ' %H:%i'));
+END //
+DELIMITER ;
 
 -- One row per visible item with its newest edition: the columns of ItemResult and SiteSearchNormalResult and those
 -- the procedures filter on. Prices come from the edition, else from NoBook. DiscountPrice applies the active
--- periodic discount, else the NoBook default discount, else the second subject's.
+-- periodic discount running now (both ends included, as in GetSiteDiscountItems), else the NoBook default discount,
+-- else the second subject's.
 CREATE OR REPLACE VIEW vSiteItem AS
 SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
   SELECT i.Item_Id, i.Name AS ItemName, i.OrginalName, i.ISBN, COALESCE(e.Edition_Id, 0) AS Edition_Id, e.EditionNo,
     e.EditionDate, i.Writer_Id, w.Name AS Writer, i.Translator_Id, tr.Name AS Translator, i.Maker_Id,
     mk.Name AS Maker, i.Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
     COALESCE((SELECT MAX(p.Discount) FROM PeriodicDiscount_Items p JOIN PeriodicDiscount d USING (PeriodicDiscount_Id)
-      WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1), nb.DefaultDiscount, s.Discount, 0) AS Discount,
+      WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1 AND CONCAT_WS(' ', d.StartDate, d.StartTime) <= PersianNow(NOW())
+        AND CONCAT_WS(' ', d.EndDate, IFNULL(d.EndTime, '99')) >= PersianNow(NOW())), nb.DefaultDiscount, s.Discount, 0) AS Discount,
     COALESCE((SELECT SUM(q.Quantity) FROM StoreQuantity q WHERE q.Item_Id = i.Item_Id AND q.Edition_Id <=> e.Edition_Id),
       nb.NoBookQuantity, 0) AS StoreQuantity,
     COALESCE(i.ShowCounter, 0) AS VisitCount, i.ItemScore, i.AdminScore, COALESCE(i.CountOfSale, 0) AS CountOfSale,
@@ -249,7 +262,7 @@ CREATE FUNCTION SiteHas(txt TEXT, q VARCHAR(4000)) RETURNS BOOL DETERMINISTIC
   RETURN IFNULL(q, '') = '' OR txt LIKE CONCAT('%', q, '%') //
 -- SQL Server's NEWID(), which queries ordered at random call
 DROP FUNCTION IF EXISTS NEWID //
-CREATE FUNCTION NEWID() RETURNS CHAR(36) NOT DETERMINISTIC RETURN UUID() //
+CREATE FUNCTION NEWID() RETURNS CHAR(36) NOT DETERMINISTIC RETURN MD5(RAND()) //
 -- ids empty or 0 (any), or id one of the comma-separated ids
 DROP FUNCTION IF EXISTS SiteIn //
 CREATE FUNCTION SiteIn(id INT, ids VARCHAR(4000)) RETURNS BOOL DETERMINISTIC
@@ -260,7 +273,7 @@ CREATE FUNCTION SiteType(isBook BOOL, TypeList INT) RETURNS BOOL DETERMINISTIC
   RETURN TypeList NOT IN (1, 2) OR isBook = (TypeList = 1) //
 
 -- Pages the items listed in the temporary table SiteIds (Item_Id, k: the caller's own order, used after sortType) in
--- the columns of ItemResult (SiteSearchNormalResult: the same without Desc). EditionDate sorts by the newest edition.
+-- the columns of ItemResult (SiteSearchNormalResult: the same without Desc). EditionDate sorts by the newest edition's date.
 DROP PROCEDURE IF EXISTS SitePage //
 CREATE PROCEDURE SitePage(IN PageNumber INT, IN recordCount INT, IN sortType VARCHAR(4000), IN sortStyle BOOL,
   IN withInventoryOnly BOOL, IN withMedalsOnly BOOL, OUT countResult INT)
@@ -273,7 +286,7 @@ BEGIN
   SELECT ROW_NUMBER() OVER w AS `row`, v.Item_Id, v.ItemName, v.Edition_Id, v.Writer, v.Translator, v.Maker, v.Price,
     v.DiscountPrice, v.StoreQuantity, v.EditionNo, v.EditionDate, v.VisitCount, v.ItemScore, v.AdminScore, v.MedalsCount, v.`Desc`
   FROM SiteIds JOIN vSiteItem v USING (Item_Id)
-  WINDOW w AS (ORDER BY IF(st = 0, 0, IF(sortStyle, 1, -1) * CASE (st - 1) MOD 4 WHEN 0 THEN v.Price WHEN 1 THEN v.Edition_Id
+  WINDOW w AS (ORDER BY IF(st = 0, 0, IF(sortStyle, 1, -1) * CASE (st - 1) MOD 4 WHEN 0 THEN v.Price WHEN 1 THEN COALESCE(REPLACE(v.EditionDate, '/', ''), 0)
     WHEN 2 THEN v.VisitCount ELSE COALESCE(v.ItemScore, 0) END), SiteIds.k, v.Item_Id DESC)
   ORDER BY `row` LIMIT recordCount OFFSET o;
 END //

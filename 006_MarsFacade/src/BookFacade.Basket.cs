@@ -132,9 +132,9 @@ namespace Mars.Facade
             return SaveIOHeader(ioHeaderDTO, true);
         }
 
-        public OperationResult SaveItemToIOs(EmergencyPayDto model)
+        public OperationResult<string> SaveItemToIOs(EmergencyPayDto model)
         {
-            var result = new OperationResult();
+            var result = new OperationResult<string>();
             var parent = _ioHeaderRepository.FindBy(model.IOHeader_Id);
             if (parent == null || parent.Member == null || parent.Member.Member_Id != model.Member_Id)
             {
@@ -155,6 +155,7 @@ namespace Mars.Facade
             {
                 _ioHeaderRepository.Add(header);
                 _unitOfWork.Commit();
+                result.Result = header.IOHeader_Id.ToString();
             }
             return result;
         }

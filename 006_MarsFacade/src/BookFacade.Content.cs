@@ -89,6 +89,7 @@ namespace Mars.Facade
                 Result = quotes.Select(it => new QuoteOfBookDTO
                 {
                     Quote_Id = it.Quote_Id,
+                    Member_Id = it.Member.Member_Id,
                     Quote = it.Quote,
                     Item_Id = it.Item.Item_Id,
                     Edition_Id = it.Edition_Id,

@@ -62,7 +62,7 @@ namespace Mars.Facade
 
         private static CommentDTO MapComment(Comment comment)
         {
-            return new CommentDTO { Comment_Id = comment.Comment_Id, Item_Id = comment.Item.Item_Id, ItemName = comment.Item.Name, CommentText = comment.CommentText, CreateDate = comment.CreateDate, MemberName = comment.Member == null ? null : comment.Member.Name };
+            return new CommentDTO { Comment_Id = comment.Comment_Id, CommentParent_Id = comment.CommentParent == null ? 0 : comment.CommentParent.Comment_Id, Item_Id = comment.Item.Item_Id, ItemName = comment.Item.Name, CommentText = comment.CommentText, CreateDate = comment.CreateDate, MemberName = comment.Member == null ? null : comment.Member.Name };
         }
 
         /// <summary>
@@ -194,6 +194,8 @@ namespace Mars.Facade
             {
                 Result = ioHeaders.Select(it => new IOHeaderDTO
                 {
+                    Member_Id = it.Member.Member_Id, Address_Id = it.Address == null ? 0 : it.Address.Address_Id, Bank_Id = it.Bank == null ? 0 : it.Bank.Bank_Id, BonNumber_Id = it.BonNumber == null ? 0 : it.BonNumber.BonNumber_Id,
+                    SendingType_Id = it.SendingType == null ? 0 : it.SendingType.SendingType_Id, PaymentType_Id = it.PaymentType == null ? 0 : it.PaymentType.PaymentType_Id, Deliveryscedule_Id = it.DeliverySchedule == null ? 0 : it.DeliverySchedule.Schedule_Id,
                     TotalPrice = it.TotalPrice ?? 0, Payment = it.Payment ?? 0, Discount = it.Discount ?? 0, OtherCost = it.OtherCost, Desc = it.Desc, GiftMessage = it.GiftMessage, Editable = it.Editable ?? false,
                     IODetails = it.IODetails.Select(d => new IODetailDTO { Item_Id = d.Item.Item_Id, Edition_Id = d.Edition == null ? 0 : d.Edition.Edition_Id, Quantity = d.Quantity ?? 0, Price = d.Price ?? 0, DiscountPercent = d.DiscountPercent ?? 0, RowSum = d.RowSum ?? 0 }).ToList()
                 }).ToList()

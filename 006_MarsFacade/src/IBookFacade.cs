@@ -71,7 +71,7 @@ namespace Mars.Facade
 
         OperationResult<string> SaveItemToIOs(IOHeaderDTO ioHeaderDTO);
         OperationResult<string> SaveItemToIOsFastRegister(IOHeaderDTO ioHeaderDTO);
-        OperationResult SaveItemToIOs(EmergencyPayDto model);
+        OperationResult<string> SaveItemToIOs(EmergencyPayDto model);
         BonNumber CheckBonIsFree(int bonNumber_Id, int memberId);
         OperationResult<IList<GiftTextDTO>> GetAllGiftText();
         OperationResult<int> CalculateStoreQuantity(int itemId, int editionId);

@@ -215,9 +215,10 @@ namespace Mars.Tests
             var controller = new PaymentController();
 
             Assert.Equal("سفارشی با این مشخصات وجود ندارد", controller.GenerateIoHeaderEmergency(new EmergencyPayDto { IOHeader_Id = parent.IOHeader_Id, Member_Id = Member(), Payment = 5000 }).Errors.Single().Description);
-            Assert.True(controller.GenerateIoHeaderEmergency(new EmergencyPayDto { IOHeader_Id = parent.IOHeader_Id, Member_Id = order.Member_Id, Payment = 5000, Description = "هزینه ارسال" }).Success);
+            var saved = (OperationResult<string>)controller.GenerateIoHeaderEmergency(new EmergencyPayDto { IOHeader_Id = parent.IOHeader_Id, Member_Id = order.Member_Id, Payment = 5000, Description = "هزینه ارسال" });
 
             var child = new IOHeaderRepository(new EFUnitOfWork()).Filter(h => h.IOHeaderParent.IOHeader_Id == parent.IOHeader_Id).Single();
+            Assert.Equal(child.IOHeader_Id.ToString(), saved.Result);
             Assert.Equal(5000, child.Payment);
             Assert.Equal(parent.Address.Address_Id, child.Address.Address_Id);
         }

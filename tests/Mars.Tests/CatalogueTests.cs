@@ -70,13 +70,15 @@ namespace Mars.Tests
             Category(title, out firstSubjectId);
             var older = Item(100, "FirstSubject_Id", firstSubjectId);
             var newer = Item(200, "FirstSubject_Id", firstSubjectId);
-            TestSite.Insert("insert into Edition (EditionNo, Item_Id) values (1, @p0)", older);
-            TestSite.Insert("insert into Edition (EditionNo, Item_Id) values (1, @p0)", newer);
+            TestSite.Insert("insert into Edition (EditionNo, Item_Id, EditionDate) values (1, @p0, '1402/01/01')", older);
+            TestSite.Insert("insert into Edition (EditionNo, Item_Id, EditionDate) values (1, @p0, '1398/01/01')", newer);
 
             var result = new ProductController().GetCategoryListResult(1, title, "تازه-ها", 10, "", false, false, false, "0").Result;
 
             Assert.Equal(2, result.Item2);
             Assert.Equal(new[] { newer, older }, result.Item1.Select(i => i.Item_Id));
+            Assert.Equal(new[] { older, newer }, new ProductController().GetCategoryListResult(1, title, "تازه-ها", 10, "تازه ترین", false, false, false, "0").Result.Item1.Select(i => i.Item_Id));
+            Assert.Equal(new[] { newer, older }, new ProductController().GetCategoryListResult(1, title, "تازه-ها", 10, "EditionDate", true, false, false, "0").Result.Item1.Select(i => i.Item_Id));
             Assert.Equal(new[] { newer }, new ProductController().GetNewItemByCat("0", title).Result.Take(1).Select(i => i.Item_Id));
         }
 
@@ -163,11 +165,16 @@ namespace Mars.Tests
             var itemId = Item(1000);
             var discountId = TestSite.Insert("insert into PeriodicDiscount (IsActive, StartDate, StartTime, EndDate, EndTime) values (1, '1300/01/01', '00:00', '1500/01/01', '23:59')");
             TestSite.Insert("insert into PeriodicDiscount_Items (Discount, Item_Id, PeriodicDiscount_Id) values (97, @p0, @p1)", itemId, discountId);
+            var endedId = Item(1000);
+            var futureId = Item(1000);
+            TestSite.Insert("insert into PeriodicDiscount_Items (Discount, Item_Id, PeriodicDiscount_Id) values (40, @p0, @p1)", endedId, TestSite.Insert("insert into PeriodicDiscount (IsActive, StartDate, StartTime, EndDate, EndTime) values (1, '1399/01/01', '00:00', '1399/12/29', '23:59')"));
+            TestSite.Insert("insert into PeriodicDiscount_Items (Discount, Item_Id, PeriodicDiscount_Id) values (40, @p0, @p1)", futureId, TestSite.Insert("insert into PeriodicDiscount (IsActive, StartDate, StartTime, EndDate, EndTime) values (1, '1499/01/01', '00:00', '1500/01/01', '23:59')"));
 
             var item = new ProductController().GetDiscountItems("0", 97).Result.First();
 
             Assert.Equal(itemId, item.Item_Id);
             Assert.Equal(30, item.DiscountPrice);
+            Assert.Equal(new[] { 30.0, 1000, 1000 }, new[] { itemId, endedId, futureId }.Select(id => new ProductController().GetBookDetails(id, "0").Result.Book.PriceWithDiscount));
         }
 
         [Fact]

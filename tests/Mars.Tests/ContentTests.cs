@@ -49,9 +49,13 @@ namespace Mars.Tests
             TestSite.Insert("update QuoteOfBook set IsAllowToShow = 1 where Quote_Id = @p0", mine.Quote_Id);
             Assert.Equal(1, new ProductController().LikeQuoteOfBook(mine).Result);
             var shown = controller.GetQuoteOfBook(itemId).Result.Single();
-            Assert.Equal(new object[] { quote.Quote, "کتاب", "مریم", 1 }, new object[] { shown.Quote, shown.ItemName, shown.MemberName, shown.LikeCount });
+            Assert.Equal(new object[] { quote.Quote, "کتاب", "مریم", memberId, 1 }, new object[] { shown.Quote, shown.ItemName, shown.MemberName, shown.Member_Id, shown.LikeCount });
             new ProductController().clearCache();
             Assert.Contains(new ProductController().GetAllQuoteOfBook(0, 1000).Result, it => it.Quote_Id == mine.Quote_Id);
+            Assert.Single(new ProductController().GetAllQuoteOfBook(0, 1).Result);
+            TestSite.Insert("insert into QuoteOfBook (Quote, Edition_Id, LikeCount, IsAllowToShow, CreateDate, Item_Id, Member_Id) values ('دوم', 0, 0, 1, now(), @p0, @p1)", itemId, memberId);
+            var picked = Enumerable.Range(0, 12).Select(i => { new ProductController().clearCache(); return new ProductController().GetAllQuoteOfBook(0, 1).Result.Single().Quote_Id; });
+            Assert.True(picked.Distinct().Count() > 1);
         }
 
         [Fact]
@@ -119,9 +123,10 @@ namespace Mars.Tests
             var banners = new ProductController().GetActiveBanner(first).Result;
             Assert.Equal(new[] { first + "1", first + "2" }, banners.Select(it => it.Title));
             Assert.Contains("\"Category\":null", JsonConvert.SerializeObject(banners));
-            Assert.Same(banners, new ProductController().GetActiveBanner(second).Result);
-            new ProductController().clearCache();
             Assert.Equal(second + "1", new ProductController().GetActiveBanner(second).Result.First().Title);
+            Assert.Same(banners, new ProductController().GetActiveBanner(first).Result);
+            new ProductController().clearCache();
+            Assert.NotSame(banners, new ProductController().GetActiveBanner(first).Result);
         }
 
         [Fact]

@@ -62,7 +62,7 @@ namespace Mars.Tests
             Assert.True(new ProductController().SaveCommentReply(new CommentDTO { EncryptMember_Id = token, CommentParent_Id = shownId, CommentText = "پاسخ دوم" }).Success);
 
             var page = new ProductController().GetCommentByItem(itemId, 1, 10).Result.Single();
-            Assert.Equal(new object[] { shownId, 1, "پاسخ" }, new object[] { page.Comment_Id, page.TotalCount, page.Replies.Single().CommentText });
+            Assert.Equal(new object[] { shownId, 1, "پاسخ", shownId }, new object[] { page.Comment_Id, page.TotalCount, page.Replies.Single().CommentText, page.Replies.Single().CommentParent_Id });
             Assert.Equal(shownId, new ProductController().GetLastComment(1).Result.Single().Comment_Id);
         }
 
@@ -167,11 +167,13 @@ namespace Mars.Tests
         {
             string token;
             var memberId = NewMember(out token);
-            var headerId = TestSite.Insert("insert into IOHeader (Member_Id, TotalPrice, Payment, OtherCost, pDate, RefCode) values (@p0, 50000, 45000, 0, '1403/01/01', 'ref1')", memberId);
+            var ids = new[] { "insert into Address (Member_Id) values (@p0)", "insert into Bank () values ()", "insert into SendingType () values ()", "insert into PaymentType (Priority) values (0)" }.Select(sql => TestSite.Insert(sql, memberId)).ToArray();
+            var headerId = TestSite.Insert("insert into IOHeader (Member_Id, TotalPrice, Payment, OtherCost, pDate, RefCode, Address_Id, Bank_Id, SendingType_Id, PaymentType_Id) values (@p0, 50000, 45000, 0, '1403/01/01', 'ref1', @p1, @p2, @p3, @p4)", memberId, ids[0], ids[1], ids[2], ids[3]);
             TestSite.Insert("insert into IODetail (IOHeader_Id, Item_Id, Quantity, Price, RowSum) values (@p0, @p1, 2, 25000, 50000)", headerId, NewItem());
 
             var order = new ProductController().GetOrderListByMemberId(token).Result.Single();
             Assert.Equal(new object[] { 45000m, 2 }, new object[] { order.Payment, order.IODetails.Single().Quantity });
+            Assert.Equal(new[] { memberId }.Concat(ids), new[] { order.Member_Id, order.Address_Id, order.Bank_Id, order.SendingType_Id, order.PaymentType_Id });
             var transaction = new ProductController().getTransactionDetail(token).Single();
             Assert.Equal(new object[] { headerId, "ref1", "1403/01/01" }, new object[] { transaction.IOHeader_Id, transaction.RefCode, transaction.pDate });
         }

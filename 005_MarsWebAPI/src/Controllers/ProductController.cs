@@ -538,11 +538,11 @@ namespace Mars.WebAPI.Controllers
         [Route("GetAllQuoteOfBook")]
         public OperationResult<IList<QuoteOfBookDTO>> GetAllQuoteOfBook(int skip, int take)
         {
-            var menu = MemoryCache.Default.Get("GetAllQuoteOfBook") as OperationResult<IList<QuoteOfBookDTO>>;
+            var menu = MemoryCache.Default.Get("GetAllQuoteOfBook" + take) as OperationResult<IList<QuoteOfBookDTO>>;
             if (menu == null)
             {
                 var quoteList = bookFacade.GetHomeQuoteOfBook(take);
-                MemoryCache.Default.Add("GetAllQuoteOfBook", quoteList, DateTimeOffset.UtcNow.AddDays(1));
+                MemoryCache.Default.Add("GetAllQuoteOfBook" + take, quoteList, DateTimeOffset.UtcNow.AddDays(1));
                 return quoteList;
             }
             else
@@ -1024,11 +1024,11 @@ namespace Mars.WebAPI.Controllers
         {
             var operationResult = new OperationResult<IList<Banner>>();
 
-            var menu = MemoryCache.Default.Get("GetActiveBanner") as OperationResult<IList<Banner>>;
+            var menu = MemoryCache.Default.Get("GetActiveBanner" + catName) as OperationResult<IList<Banner>>;
             if (menu == null)
             {
                 operationResult = bookFacade.GetActiveBanner(catName);
-                MemoryCache.Default.Add("GetActiveBanner", operationResult, DateTimeOffset.UtcNow.AddDays(10));
+                MemoryCache.Default.Add("GetActiveBanner" + catName, operationResult, DateTimeOffset.UtcNow.AddDays(10));
             }
             else
                 operationResult = menu;

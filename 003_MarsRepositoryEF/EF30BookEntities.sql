@@ -236,8 +236,8 @@ SELECT b.*, ROUND(b.Price * (100 - b.Discount) / 100) AS DiscountPrice FROM (
     e.EditionDate, i.Writer_Id, w.Name AS Writer, i.Translator_Id, tr.Name AS Translator, i.Maker_Id,
     mk.Name AS Maker, i.Language_Id, COALESCE(e.SalePrice, nb.SalePrice, 0) AS Price,
     COALESCE((SELECT MAX(p.Discount) FROM PeriodicDiscount_Items p JOIN PeriodicDiscount d USING (PeriodicDiscount_Id)
-      WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1 AND CONCAT_WS(' ', d.StartDate, d.StartTime) <= PersianNow(NOW())
-        AND CONCAT_WS(' ', d.EndDate, IFNULL(d.EndTime, '99')) >= PersianNow(NOW())), nb.DefaultDiscount, s.Discount, 0) AS Discount,
+      WHERE p.Item_Id = i.Item_Id AND d.IsActive = 1
+        AND PersianNow(NOW()) BETWEEN CONCAT_WS(' ', d.StartDate, d.StartTime) AND CONCAT_WS(' ', d.EndDate, IFNULL(d.EndTime, '99'))), nb.DefaultDiscount, s.Discount, 0) AS Discount,
     COALESCE((SELECT SUM(q.Quantity) FROM StoreQuantity q WHERE q.Item_Id = i.Item_Id AND q.Edition_Id <=> e.Edition_Id),
       nb.NoBookQuantity, 0) AS StoreQuantity,
     COALESCE(i.ShowCounter, 0) AS VisitCount, i.ItemScore, i.AdminScore, COALESCE(i.CountOfSale, 0) AS CountOfSale,

@@ -119,9 +119,9 @@ namespace Mars.Model
         {
             get
             {
-                // Keeps text up to and including the first ')'. Names longer than two characters
-                // with no ')' make IndexOf return -1 and Substring throw; a null name throws too.
-                return (ItemName.Length > 2) ? string.Format("{0}{1}", ItemName.Substring(0, ItemName.IndexOf(')')), ")") : string.Empty;
+                // Keeps text up to and including the first ')'; a name with no ')' stays whole, and a
+                // null name gives an empty string.
+                return (ItemName != null && ItemName.Length > 2) ? (ItemName.Contains(")") ? string.Format("{0}{1}", ItemName.Substring(0, ItemName.IndexOf(')')), ")") : ItemName) : string.Empty;
             }
         }
 

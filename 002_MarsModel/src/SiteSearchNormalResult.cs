@@ -15,9 +15,8 @@ namespace Mars.Model
         {
             get
             {
-                // Throws when a name longer than two characters has no ')', and when ItemName is
-                // null.
-                return (ItemName.Length > 2) ? string.Format("{0}{1}", ItemName.Substring(0, ItemName.IndexOf(')')), ")") : string.Empty;
+                // A name with no ')' stays whole; a null name gives an empty string.
+                return (ItemName != null && ItemName.Length > 2) ? (ItemName.Contains(")") ? string.Format("{0}{1}", ItemName.Substring(0, ItemName.IndexOf(')')), ")") : ItemName) : string.Empty;
             }
         }
 

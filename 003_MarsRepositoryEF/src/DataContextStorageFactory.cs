@@ -2,11 +2,13 @@ namespace Mars.Repository.EF
 {
     public class DataContextStorageFactory
     {
+        [System.ThreadStatic]
         private static IDataContextStorageContainer _dataContextStorageContainer;
 
         /// <summary>
         /// The field is cleared first, so a new container is always chosen from whether an HTTP
-        /// context exists right now, and the else branch never runs.
+        /// context exists right now, and the else branch never runs. Each thread has its own
+        /// field, so one caller's clearing cannot reach another's.
         /// </summary>
         public static IDataContextStorageContainer CreateStorageContainer()
         {
@@ -42,7 +44,8 @@ namespace Mars.Repository.EF
         public string Get30BookModelConnectionString()
         {
             if (string.IsNullOrEmpty(connString))
-                connString = ((System.Data.EntityClient.EntityConnection)new EF30BookEntitiesObjectContext().Connection).StoreConnection.ConnectionString;
+                using (var context = new EF30BookEntitiesObjectContext())
+                    connString = ((System.Data.EntityClient.EntityConnection)context.Connection).StoreConnection.ConnectionString;
             return connString;
         }
 

@@ -55,7 +55,8 @@ namespace Mars.Repository.EF
         public string Get30BookModelConnectionString()
         {
             if (string.IsNullOrEmpty(connString))
-                connString = ((System.Data.EntityClient.EntityConnection)new EF30BookEntitiesObjectContext().Connection).StoreConnection.ConnectionString;
+                using (var context = new EF30BookEntitiesObjectContext())
+                    connString = ((System.Data.EntityClient.EntityConnection)context.Connection).StoreConnection.ConnectionString;
             return connString;
         }
     }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Security.Principal;
+using System.Web.Http;
 using Mars.Facade;
 using Mars.Facade.Stubs;
 using Mars.Infrastructure;
@@ -24,6 +26,13 @@ namespace Mars.Tests
             return Cryptography.EncryptASymmetric(memberId.ToString());
         }
 
+        // the controller as the sign-in service leaves it for the member
+        private static T SignedIn<T>(T controller, int memberId) where T : ApiController
+        {
+            controller.User = new GenericPrincipal(new GenericIdentity(memberId.ToString(), "Bearer"), new string[0]);
+            return controller;
+        }
+
         /// <summary>
         /// A book whose edition costs 100000 and weighs 400, 10% off by a running periodic discount, stock in two rows.
         /// </summary>
@@ -44,7 +53,7 @@ namespace Mars.Tests
         private static IOHeaderDTO Checkout(int quantity, int stock = 5)
         {
             var memberId = Member();
-            Assert.True(new PaymentController().SaveItemToBasket(Book(memberId, quantity, stock)).Success);
+            Assert.True(SignedIn(new PaymentController(), memberId).SaveItemToBasket(Book(memberId, quantity, stock)).Success);
             var distanceTypeId = TestSite.Insert("insert into DistanceType () values ()");
             var provinceId = TestSite.Insert("insert into Province (ProvinceName) values ('فارس')");
             var cityId = TestSite.Insert("insert into City (CityName, DistanceType_Id, Province_Id) values ('شیراز', @p0, @p1)", distanceTypeId, provinceId);
@@ -71,7 +80,7 @@ namespace Mars.Tests
         {
             var memberId = Member();
             var book = Book(memberId, 1);
-            var controller = new ProductController();
+            var controller = SignedIn(new ProductController(), memberId);
 
             Assert.True(controller.SaveToBasket(new List<BasketDTO> { book, Book(memberId, 2) }).Success);
             Assert.True(controller.SaveItemToBasket(book).Success);
@@ -82,14 +91,20 @@ namespace Mars.Tests
 
             Assert.Equal(7, controller.updateSelectItem(new BasketDTO { Member_Id = memberId, Basket_Id = first.Basket_Id, Quantity = 7 }).Result.Single(b => b.Item_Id == book.Item_Id).Quantity);
             Assert.DoesNotContain(controller.RemoveItemFromBasket(first.Basket_Id, Token(memberId)).Result, b => b.Item_Id == book.Item_Id);
-            Assert.Single(new PaymentController().GetBasketItemByMemberId(Token(memberId)).Result);
+            var left = Assert.Single(new PaymentController().GetBasketItemByMemberId(Token(memberId)).Result);
+
+            var other = SignedIn(new ProductController(), Member());
+            Assert.Equal(103, other.SaveItemToBasket(book).Errors.Single().Code);
+            Assert.Equal(103, other.SaveToBasket(new List<BasketDTO> { book }).Errors.Single().Code);
+            Assert.Equal(103, other.updateSelectItem(new BasketDTO { Member_Id = memberId, Basket_Id = left.Basket_Id, Quantity = 9 }).Errors.Single().Code);
+            Assert.Equal(2, new PaymentController().GetBasketItemByMemberId(Token(memberId)).Result.Single().Quantity);
         }
 
         [Fact]
         public void PaymentBasket_PricesDiscountsAndWeights()
         {
             var memberId = Member();
-            var controller = new PaymentController();
+            var controller = SignedIn(new PaymentController(), memberId);
             Assert.True(controller.SaveItemToBasket(Book(memberId, 2)).Success);
             var goodId = TestSite.Insert("insert into Item (Name, AdminScore, ShowInSite) values ('دفتر', 0, 1)");
             TestSite.Insert("insert into NoBook (Item_Id, SalePrice, DefaultDiscount, Weight) values (@p0, 5000, 20, 100)", goodId);
@@ -103,6 +118,12 @@ namespace Mars.Tests
             Assert.Equal(2, controller.GetBasketItemByMemberIdForShoppping(Token(memberId)).Result.Count);
 
             Assert.Equal(1, controller.UpdateBasket(new BasketDTO { Member_Id = memberId, Basket_Id = good.Basket_Id, Quantity = 1 }).Result.Single(b => b.Item_Id == goodId).Quantity);
+            var other = SignedIn(new PaymentController(), Member());
+            Assert.Equal(103, other.UpdateBasket(new BasketDTO { Member_Id = memberId, Basket_Id = good.Basket_Id, Quantity = 9 }).Errors.Single().Code);
+            Assert.Equal(103, other.RemoveBasketItem(new BasketDTO { Member_Id = memberId, Basket_Id = good.Basket_Id }).Errors.Single().Code);
+            Assert.Equal(103, other.deleteBasket(memberId).Errors.Single().Code);
+            Assert.Equal(103, other.SaveItemToBasket(new BasketDTO { Member_Id = memberId, Item_Id = goodId, Quantity = 3 }).Errors.Single().Code);
+            Assert.Equal(new[] { 1, 2 }, controller.GetBasketItemByMemberId(Token(memberId)).Result.Select(b => b.Quantity).OrderBy(q => q));
             Assert.Single(controller.RemoveBasketItem(new BasketDTO { Member_Id = memberId, Basket_Id = good.Basket_Id }).Result);
             Assert.True(controller.deleteBasket(memberId).Success);
             Assert.Empty(controller.GetBasketItemByMemberId(Token(memberId)).Result);
@@ -118,7 +139,9 @@ namespace Mars.Tests
             Assert.Equal("مریم", address.Person);
             Assert.Equal("شیراز", address.CityDTO.CityName);
 
-            Assert.Equal("آدرس مورد نظر یافت نشد", controller.RemoveAddres(new AddressDTO { Member_Id = Member(), Address_Id = address.Address_Id }).Errors.Single().Description);
+            var other = Member();
+            Assert.Equal("آدرس مورد نظر یافت نشد", SignedIn(controller, other).RemoveAddres(new AddressDTO { Member_Id = other, Address_Id = address.Address_Id }).Errors.Single().Description);
+            Assert.Equal(103, controller.RemoveAddres(new AddressDTO { Member_Id = order.Member_Id, Address_Id = address.Address_Id }).Errors.Single().Code);
             Assert.True(controller.RemoveAddres(new AddressDTO { EncryptMember_Id = order.EncryptedMember_Id, Address_Id = address.Address_Id }).Success);
             Assert.Empty(controller.GetAddresses(order.EncryptedMember_Id).Result);
         }
@@ -136,6 +159,8 @@ namespace Mars.Tests
             Assert.Equal(180000, header.IODetails.Single().RowSum);
             Assert.Empty(new PaymentController().GetBasketItemByMemberId(order.EncryptedMember_Id).Result);
             Assert.Equal("سبد خرید شما خالی است", new PaymentController().GenerateIoHeader(order).Errors.Single().Description);
+            Assert.Equal(103, new PaymentController().GenerateIoHeader(new IOHeaderDTO { Member_Id = order.Member_Id }).Errors.Single().Code);
+            Assert.Equal(103, new PaymentController().SaveItemToIOs(new IOHeaderDTO { Member_Id = order.Member_Id }).Errors.Single().Code);
         }
 
         [Fact]
@@ -150,7 +175,7 @@ namespace Mars.Tests
 
             Assert.Equal(new decimal?[] { 25000, 105000 }, new[] { header.Discount, header.Payment });
             Assert.Equal(order.BonNumber_Id, header.BonNumber.BonNumber_Id);
-            new PaymentController().SaveItemToBasket(Book(order.Member_Id, 1));
+            SignedIn(new PaymentController(), order.Member_Id).SaveItemToBasket(Book(order.Member_Id, 1));
             Assert.Equal("این کد تخفیف قبلا استفاده شده است", new PaymentController().GenerateIoHeader(order).Errors.Single().Description);
         }
 
@@ -237,7 +262,7 @@ namespace Mars.Tests
         {
             var memberId = Member();
             var book = Book(memberId, 4, 3);
-            var controller = new PaymentController();
+            var controller = SignedIn(new PaymentController(), memberId);
             controller.SaveItemToBasket(book);
 
             Assert.Equal(3, controller.GetItemStoreQuantity(book.Item_Id, book.Edition_Id).Result);
@@ -252,7 +277,7 @@ namespace Mars.Tests
         {
             var memberId = Member();
             var book = Book(memberId, 1);
-            new PaymentController().SaveItemToBasket(book);
+            SignedIn(new PaymentController(), memberId).SaveItemToBasket(book);
             var bonId = TestSite.Insert("insert into Bon (BonType, forSpecialItems, BuyAmount) values (2, 1, 15000)");
             var number = TestSite.Unique("bon");
             var bonNumberId = TestSite.Insert("insert into BonNumber (Number, Bon_Id) values (@p0, @p1)", number, bonId);
@@ -265,6 +290,7 @@ namespace Mars.Tests
             Assert.Equal(15000, info.Item2);
             Assert.Equal(bonNumberId, info.Item3);
             Assert.Equal("کد تخفیف وارد شده معتبر نیست", controller.GetBonInfoByBonNumber("x", Token(memberId)).Errors.Single().Description);
+            Assert.Equal("این کد تخفیف برای کالاهای سبد خرید شما نیست", controller.GetBonInfoByBonNumber(number, "0").Errors.Single().Description);
         }
 
         private static OperationResult Callback(IOHeaderDTO order, IOHeader header, bool paid)

@@ -60,6 +60,7 @@ namespace Mars.Tests
             Assert.True(ascending.Item1[0].IsFavorite);
             Assert.Equal(new[] { 300, 200 }, descending.Item1.Select(i => i.Price));
             Assert.False(descending.Item1[0].IsFavorite);
+            Assert.Empty(new ProductController().GetCategoryListResult(1, title, null, 2, "", false, false, false, "0").Result.Item1);
         }
 
         [Fact]
@@ -151,7 +152,11 @@ namespace Mars.Tests
             var newId = Item(200);
             TestSite.Insert("insert into SectionDetail (Section_Id, Item_Id) values (3, @p0)", newId);
             var product = new ProductController();
+            string token;
+            TestSite.Insert("insert into Favorite (Member_Id, Item_Id) values (@p0, @p1)", Member(out token), itemId);
 
+            Assert.True(product.GetHomeSectionsBySectionName(token, name).Result.Single().Items.Single().IsFavorite);
+            Assert.False(product.GetHomeSectionsBySectionName("0", name).Result.Single().Items.Single().IsFavorite);
             Assert.Equal(new[] { sectionId }, product.GetHomeSections(categoryId, "0").Result.Select(s => s.Section_Id));
             Assert.Equal(itemId, product.GetSectionDetailsBySectionName("0", name).Result.Single().Items.Single().Item_Id);
             Assert.Equal(name, product.GetSectionsByCategory(title, "0").Result.Single().SectionName);

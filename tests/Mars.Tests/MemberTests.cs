@@ -157,9 +157,9 @@ namespace Mars.Tests
         }
 
         [Fact]
-        public void GetMemberImage_IsThePictureOfTheMember()
+        public void GetMemberImage_OfAMemberWithoutAPicture_IsTheDefaultPicture()
         {
-            Assert.Equal("/Images/MemberImage/42.jpg", new ProductController().GetMemberImage(Cryptography.EncryptASymmetric("42")));
+            Assert.Equal("/Images/MemberImage/All.png", new ProductController().GetMemberImage(Cryptography.EncryptASymmetric("42")));
         }
 
         [Fact]

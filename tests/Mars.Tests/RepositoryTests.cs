@@ -49,6 +49,12 @@ namespace Mars.Tests
 
             Assert.Equal(3, count);
             Assert.Equal("کتاب 300", page.Single().ItemName);
+            Assert.Equal("کتاب 300", page.Single().NameWithoutMakerName);
+            Assert.Equal("", new ItemResult().NameWithoutMakerName);
+
+            var all = new ItemRepository(new EFUnitOfWork()).GetSearchResultByStoreProcedure(1, "کتاب", 0, 1000, "Price", true, false, false, "", 0, 0, 0, 150, null, 0, 0, out count, "");
+            Assert.Contains(all, r => r.ItemName == "کتاب 300");
+            Assert.DoesNotContain(all, r => r.ItemName == "کتاب 100");
         }
 
         [Fact]

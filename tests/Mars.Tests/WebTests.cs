@@ -13,13 +13,13 @@ namespace Mars.Tests
 {
     public class WebTests
     {
-        private static HttpResponseMessage Get(string url, IPrincipal user)
+        private static HttpResponseMessage Get(string url, IPrincipal user, string method = "GET")
         {
             var config = new HttpConfiguration();
             WebApiApplication.Register(config);
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                var request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1" + url);
+                var request = new HttpRequestMessage(new HttpMethod(method), "http://127.0.0.1" + url);
                 request.SetRequestContext(new HttpRequestContext { Principal = user, Configuration = config });
                 return client.SendAsync(request).Result;
             }
@@ -40,18 +40,26 @@ namespace Mars.Tests
         {
             var digitCode = Cryptography.EncryptASymmetric("4821");
 
-            Assert.True(new GeneralController().CheckCorrectCaptchaCode("4821", digitCode).Result);
             Assert.Equal("کد امنیتی وارد شده صحیح نمی باشد.", new GeneralController().CheckCorrectCaptchaCode("4822", digitCode).Errors[0].Description);
-            Assert.True(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
+            Assert.True(new GeneralController().CheckCorrectCaptchaCode("4821", digitCode).Result);
+            Assert.False(new GeneralController().CheckCorrectCaptchaCode("4821", digitCode.Replace("+", " ")).Success);
+            Assert.False(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
+
+            digitCode = Cryptography.EncryptASymmetric("4821");
             Assert.False(new ProductController().CheckCorrectCaptchaCode("4822", digitCode).Result);
+            Assert.True(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
+            Assert.False(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
         }
 
         [Fact]
-        public void RemoveCache_EmptiesTheCache()
+        public void RemoveCache_EmptiesTheCacheForASignedInCaller()
         {
             MemoryCache.Default.Set("home", "sections", new CacheItemPolicy());
 
-            Assert.Equal(1, new GeneralController().RemoveCache());
+            Assert.Equal(HttpStatusCode.Unauthorized, Get("/api/General/RemoveCache", null, "POST").StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, Get("/api/Product/clearCache", null).StatusCode);
+            Assert.True(MemoryCache.Default.Contains("home"));
+            Assert.Equal("1", Get("/api/General/RemoveCache", new GenericPrincipal(new GenericIdentity("7", "Bearer"), new string[0]), "POST").Content.ReadAsStringAsync().Result);
             Assert.False(MemoryCache.Default.Contains("home"));
         }
     }

@@ -5,5 +5,6 @@ namespace Mars.Repository.EF.ADO
     /// </summary>
     public class ADOSystemConnection
     {
+        public string ConnectionString { get; set; }
     }
 }

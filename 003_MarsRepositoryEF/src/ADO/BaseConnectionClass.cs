@@ -12,11 +12,9 @@ namespace Mars.Repository.EF.ADO
         public BaseConnectionClass(ADOSystemConnection adoSystemConnection)
         {
             _ADOSystemConnection = adoSystemConnection;
+            this.ConnectionString = adoSystemConnection.ConnectionString;
         }
 
-        /// <summary>
-        /// Only this constructor sets ConnectionString.
-        /// </summary>
         public BaseConnectionClass(string connectionString)
         {
             this.ConnectionString = connectionString;

@@ -1,6 +1,7 @@
 using Mars.Facade;
 using Mars.Infrastructure;
 using Mars.Infrastructure.Cryptography;
+using Mars.WebAPI.Filter;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -24,7 +25,8 @@ namespace Mars.WebAPI.Controllers
             {
                 string result = Cryptography.DecryptAsymmetric(digitCode);
 
-                if (result == captchaCode)
+                // a solved code passes once: it is remembered for a day and a repeat is refused
+                if (result == captchaCode && System.Runtime.Caching.MemoryCache.Default.Add("CheckCorrectCaptchaCode" + Convert.ToBase64String(Convert.FromBase64String(digitCode.Replace(" ", "+"))), captchaCode, DateTimeOffset.UtcNow.AddDays(1)))
                 {
                     resultFacade.Result = true;
                 }
@@ -57,6 +59,7 @@ namespace Mars.WebAPI.Controllers
 
         [Route("RemoveCache")]
         [HttpPost]
+        [AuthorizeApiController]
         public int RemoveCache()
         {
             //Get all cached keys

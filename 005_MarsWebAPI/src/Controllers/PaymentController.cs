@@ -97,7 +97,7 @@ namespace Mars.WebAPI.Controllers
         public OperationResult RemoveAddres(AddressDTO addressDTO)
         {
             OperationResult result = new OperationResult();
-            if (string.IsNullOrEmpty(addressDTO.EncryptMember_Id) && addressDTO.Member_Id == 0)
+            if (string.IsNullOrEmpty(addressDTO.EncryptMember_Id) && addressDTO.Member_Id.ToString() != User?.Identity?.Name)
             {
                 result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
                 return result;
@@ -126,6 +126,8 @@ namespace Mars.WebAPI.Controllers
                 ioHeaderDTO.Member_Id = Convert.ToInt32(Cryptography.DecryptAsymmetric(ioHeaderDTO.EncryptedMember_Id));
                 result = bookFacade.SaveItemToIOs(ioHeaderDTO);
             }
+            else
+                result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
             return result;
         }
 
@@ -215,6 +217,8 @@ namespace Mars.WebAPI.Controllers
                     };
                     result = SaveItemToIOs(iohdto);
                 }
+                else
+                    result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
             }
             catch (Exception ex)
             {
@@ -413,7 +417,7 @@ namespace Mars.WebAPI.Controllers
         {
             OperationResult<Tuple<IList<BasketDTO>, decimal, int>> result = new OperationResult<Tuple<IList<BasketDTO>, decimal, int>>();
 
-            var member_Id = !String.IsNullOrEmpty(memberId) && memberId!=null ? Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId)) : 0;
+            var member_Id = !String.IsNullOrEmpty(memberId) && memberId!=null && memberId != "0" ? Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId)) : 0;
 
             result = bookFacade.GetBonInfoByBonNumber(bonNumber, member_Id);
 
@@ -458,6 +462,11 @@ namespace Mars.WebAPI.Controllers
                 result.AddError(new Error() { Description = "آیتمی جهت درج در ثبت موجود نمی باشد" });
                 return result;
             }
+            if (basketDTO.Member_Id.ToString() != User?.Identity?.Name)
+            {
+                result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
+                return result;
+            }
 
             result = bookFacade.SaveToBasket(basketDTO);
 
@@ -469,6 +478,12 @@ namespace Mars.WebAPI.Controllers
         [Route("deleteBasket")]
         public OperationResult deleteBasket(int memberId)
         {
+            if (memberId.ToString() != User?.Identity?.Name)
+            {
+                var result = new OperationResult();
+                result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
+                return result;
+            }
             return bookFacade.DeleteBasketItems(memberId);
         }
 
@@ -478,7 +493,7 @@ namespace Mars.WebAPI.Controllers
         {
             OperationResult<IList<BasketDTO>> result = new OperationResult<IList<BasketDTO>>();
 
-            if (basketDTO.Member_Id == 0)
+            if (basketDTO.Member_Id == 0 || basketDTO.Member_Id.ToString() != User?.Identity?.Name)
             {
                 result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
                 return result;
@@ -495,7 +510,7 @@ namespace Mars.WebAPI.Controllers
         {
             OperationResult<IList<BasketDTO>> result = new OperationResult<IList<BasketDTO>>();
 
-            if (basketDTO.Member_Id == 0)
+            if (basketDTO.Member_Id == 0 || basketDTO.Member_Id.ToString() != User?.Identity?.Name)
             {
                 result.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
                 return result;

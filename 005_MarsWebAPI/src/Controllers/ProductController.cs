@@ -2,6 +2,7 @@ using Mars.Facade;
 using Mars.Infrastructure;
 using Mars.Infrastructure.Cryptography;
 using Mars.Model;
+using Mars.WebAPI.Filter;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -90,7 +91,7 @@ namespace Mars.WebAPI.Controllers
             var operationResult = new OperationResult<Tuple<IList<ItemDTO>, int>>();
             if (!string.IsNullOrEmpty(categoryName))
                 categoryName = categoryName.Replace("-", " ");
-            sectionName = sectionName.Replace("-", " ");
+            sectionName = (sectionName ?? "").Replace("-", " ");
             int total = 0;
             int memberid = 0;
             if (!string.IsNullOrEmpty(memberId) && memberId != "0")
@@ -400,11 +401,11 @@ namespace Mars.WebAPI.Controllers
             {
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
-            var menu = MemoryCache.Default.Get("GetAllCategory" + sectionName) as OperationResult<IList<SectionDTO>>;
+            var menu = MemoryCache.Default.Get("GetAllCategory" + sectionName + "_" + memberid) as OperationResult<IList<SectionDTO>>;
             if (menu == null)
             {
                 operationResult = bookFacade.GetSectionDetailBySectionName(sectionName, memberid);
-                MemoryCache.Default.Add("GetAllCategory" + sectionName, operationResult, DateTimeOffset.UtcNow.AddDays(10));
+                MemoryCache.Default.Add("GetAllCategory" + sectionName + "_" + memberid, operationResult, DateTimeOffset.UtcNow.AddDays(10));
             }
             else
             {
@@ -424,11 +425,11 @@ namespace Mars.WebAPI.Controllers
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
 
-            var menu = MemoryCache.Default.Get("GetNewItemByCat" + sectionName) as OperationResult<IList<ItemDTO>>;
+            var menu = MemoryCache.Default.Get("GetNewItemByCat" + sectionName + "_" + memberid) as OperationResult<IList<ItemDTO>>;
             if (menu == null)
             {
                 operationResult = bookFacade.GetNewItemByCat(sectionName, memberid);
-                MemoryCache.Default.Add("GetNewItemByCat" + sectionName, operationResult, DateTimeOffset.UtcNow.AddDays(1));
+                MemoryCache.Default.Add("GetNewItemByCat" + sectionName + "_" + memberid, operationResult, DateTimeOffset.UtcNow.AddDays(1));
             }
             else
             {
@@ -448,11 +449,11 @@ namespace Mars.WebAPI.Controllers
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
 
-            var menu = MemoryCache.Default.Get("GetCalenderItems" + sectionName) as OperationResult<IList<ItemDTO>>;
+            var menu = MemoryCache.Default.Get("GetCalenderItems" + sectionName + "_" + memberid) as OperationResult<IList<ItemDTO>>;
             if (menu == null)
             {
                 operationResult = bookFacade.GetCalender(sectionName, memberid);
-                MemoryCache.Default.Add("GetCalenderItems" + sectionName, operationResult, DateTimeOffset.UtcNow.AddDays(1));
+                MemoryCache.Default.Add("GetCalenderItems" + sectionName + "_" + memberid, operationResult, DateTimeOffset.UtcNow.AddDays(1));
             }
             else
             {
@@ -485,11 +486,11 @@ namespace Mars.WebAPI.Controllers
             {
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
-            var menu = MemoryCache.Default.Get("GetSectionDetailsBySectionName" + sectionName) as OperationResult<IList<SectionDTO>>;
+            var menu = MemoryCache.Default.Get("GetSectionDetailsBySectionName" + sectionName + "_" + memberid) as OperationResult<IList<SectionDTO>>;
             if (menu == null)
             {
                 operationResult = bookFacade.GetSectionDetailBySectionName(sectionName, memberid);
-                MemoryCache.Default.Add("GetSectionDetailsBySectionName" + sectionName, operationResult, DateTimeOffset.UtcNow.AddDays(1));
+                MemoryCache.Default.Add("GetSectionDetailsBySectionName" + sectionName + "_" + memberid, operationResult, DateTimeOffset.UtcNow.AddDays(1));
             }
             else
             {
@@ -612,7 +613,7 @@ namespace Mars.WebAPI.Controllers
                 memberId = Cryptography.DecryptAsymmetric(memberToken);
 
             string path = string.Format("{0}{1}", getImageFolder(), memberId);
-            if (!isExist(path, "jpg") && isExist(path, "png"))
+            if (!isExist(path, "jpg") && !isExist(path, "png"))
             {
                 return getImageFolder() + "All.png";
             }
@@ -637,7 +638,7 @@ namespace Mars.WebAPI.Controllers
 
         private bool isExist(string fileUrl, string imageType)
         {
-            var result = File.Exists(string.Format("{0}.{1}", fileUrl, imageType));
+            var result = File.Exists(System.Web.Hosting.HostingEnvironment.MapPath(string.Format("{0}.{1}", fileUrl, imageType)));
             return result;
         }
 
@@ -654,24 +655,25 @@ namespace Mars.WebAPI.Controllers
 
             if (image != null)
             {
+                imageData = Convert.FromBase64String(image.Split(',')[1]);
                 extensionFile = image.Split('.').Last();
                 filename = image.Split('/').Last();
                 fileUrl = physicalPath + "/" + image;
             }
 
-            Image downloadedImage;
-            using (System.IO.Stream stream = new MemoryStream(Convert.FromBase64String(image.Split(',')[1])))
+            Image imgTumnail;
+            using (System.IO.Stream stream = new MemoryStream(imageData))
+            using (Image downloadedImage = System.Drawing.Image.FromStream(stream))
             {
-                downloadedImage = System.Drawing.Image.FromStream(stream);
+                imgTumnail = downloadedImage.GetThumbnailImage(100, 100, null, IntPtr.Zero);
             }
 
-            Image imgTumnail = downloadedImage.GetThumbnailImage(100, 100, null, IntPtr.Zero);
-
             byte[] imageDataSmall;
+            using (imgTumnail)
             using (var downloadedImageStream = new System.IO.MemoryStream())
             {
                 imgTumnail.Save(downloadedImageStream, ImageFormat.Jpeg);
-                imageDataSmall = downloadedImageStream.GetBuffer();
+                imageDataSmall = downloadedImageStream.ToArray();
             }
             CreatePhysicalImage(imageDataSmall, MemberImageType.Small, member_Id);
 
@@ -741,7 +743,8 @@ namespace Mars.WebAPI.Controllers
             {
                 string decryptDigitCode = Cryptography.DecryptAsymmetric(digitCode);
 
-                operationResult.Result = decryptDigitCode == captchaCode ? true : false;
+                // a solved code passes once, as in api/General
+                operationResult.Result = decryptDigitCode == captchaCode && MemoryCache.Default.Add("CheckCorrectCaptchaCode" + Convert.ToBase64String(Convert.FromBase64String(digitCode.Replace(" ", "+"))), captchaCode, DateTimeOffset.UtcNow.AddDays(1)) ? true : false;
             }
             catch (Exception ex)
             {
@@ -840,11 +843,11 @@ namespace Mars.WebAPI.Controllers
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
 
-            var menu = MemoryCache.Default.Get("GetItemMedal") as OperationResult<IList<ItemDTO>>;
+            var menu = MemoryCache.Default.Get("GetItemMedal_" + memberid) as OperationResult<IList<ItemDTO>>;
             if (menu == null)
             {
                 var itemList = bookFacade.GetItemMedal(memberid);
-                MemoryCache.Default.Add("GetItemMedal", itemList, DateTimeOffset.UtcNow.AddDays(1));
+                MemoryCache.Default.Add("GetItemMedal_" + memberid, itemList, DateTimeOffset.UtcNow.AddDays(1));
                 return itemList;
             }
             else
@@ -921,6 +924,11 @@ namespace Mars.WebAPI.Controllers
                 operationResult.AddError(new Error() { Description = "آیتمی جهت درج در ثبت موجود نمی باشد" });
                 return operationResult;
             }
+            if (basketDTO.Any(b => b.Member_Id.ToString() != User?.Identity?.Name))
+            {
+                operationResult.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
+                return operationResult;
+            }
             operationResult = bookFacade.SaveToBasket(basketDTO);
             return operationResult;
         }
@@ -935,6 +943,11 @@ namespace Mars.WebAPI.Controllers
                 operationResult.AddError(new Error() { Description = "آیتمی جهت درج در ثبت موجود نمی باشد" });
                 return operationResult;
             }
+            if (basketDTO.Member_Id.ToString() != User?.Identity?.Name)
+            {
+                operationResult.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
+                return operationResult;
+            }
             operationResult = bookFacade.SaveToBasket(basketDTO);
             return operationResult;
         }
@@ -944,7 +957,7 @@ namespace Mars.WebAPI.Controllers
         public OperationResult<IList<BasketDTO>> updateSelectItem(BasketDTO basketDTO)
         {
             var operationResult = new OperationResult<IList<BasketDTO>>();
-            if (basketDTO.Member_Id == 0)
+            if (basketDTO.Member_Id == 0 || basketDTO.Member_Id.ToString() != User?.Identity?.Name)
             {
                 operationResult.AddError(new Error() { Description = "كاربر گرامى، شما از سيستم خارج شده ايد. براى مشاهده سبد خريد خود دوباره وارد سيستم شويد", Code = 103 });
                 return operationResult;
@@ -1090,6 +1103,7 @@ namespace Mars.WebAPI.Controllers
 
         [HttpGet]
         [Route("clearCache")]
+        [AuthorizeApiController]
         public void clearCache()
         {
             bookFacade.clearCache();

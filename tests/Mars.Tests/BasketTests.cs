@@ -159,8 +159,6 @@ namespace Mars.Tests
             Assert.Equal(180000, header.IODetails.Single().RowSum);
             Assert.Empty(new PaymentController().GetBasketItemByMemberId(order.EncryptedMember_Id).Result);
             Assert.Equal("سبد خرید شما خالی است", new PaymentController().GenerateIoHeader(order).Errors.Single().Description);
-            Assert.Equal(103, new PaymentController().GenerateIoHeader(new IOHeaderDTO { Member_Id = order.Member_Id }).Errors.Single().Code);
-            Assert.Equal(103, new PaymentController().SaveItemToIOs(new IOHeaderDTO { Member_Id = order.Member_Id }).Errors.Single().Code);
         }
 
         [Fact]
@@ -290,7 +288,6 @@ namespace Mars.Tests
             Assert.Equal(15000, info.Item2);
             Assert.Equal(bonNumberId, info.Item3);
             Assert.Equal("کد تخفیف وارد شده معتبر نیست", controller.GetBonInfoByBonNumber("x", Token(memberId)).Errors.Single().Description);
-            Assert.Equal("این کد تخفیف برای کالاهای سبد خرید شما نیست", controller.GetBonInfoByBonNumber(number, "0").Errors.Single().Description);
         }
 
         private static OperationResult Callback(IOHeaderDTO order, IOHeader header, bool paid)

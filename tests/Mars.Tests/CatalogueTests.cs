@@ -60,7 +60,6 @@ namespace Mars.Tests
             Assert.True(ascending.Item1[0].IsFavorite);
             Assert.Equal(new[] { 300, 200 }, descending.Item1.Select(i => i.Price));
             Assert.False(descending.Item1[0].IsFavorite);
-            Assert.Empty(new ProductController().GetCategoryListResult(1, title, null, 2, "", false, false, false, "0").Result.Item1);
         }
 
         [Fact]

@@ -3,7 +3,7 @@
 # unless it is already up; then recreates the database `dbo`, the user mars and loads the project's schema, so each
 # run starts clean. `scripts/db.sh stop` stops it.
 set -e; cd "$(dirname "$0")/.."
-db="${MARS_RUN:-$PWD/run}/db"; schema="$PWD/003_MarsRepositoryEF/EF30BookEntities.sql"
+db="${MARS_RUN:-$PWD/run}/db"; schema="$PWD/Mars.Repository.EF/EF30BookEntities.sql"
 sql() { mariadb --socket="$db/mysqld.sock" -uroot "$@"; }
 if [ "$1" = stop ]; then
   sql -e "select 1" >/dev/null 2>&1 && mariadb-admin --socket="$db/mysqld.sock" -uroot shutdown

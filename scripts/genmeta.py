@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
-"""Writes the EF model metadata (003_MarsRepositoryEF/EF30BookEntities.csdl, .ssdl, .msl) and the tables part of
-EF30BookEntities.sql from the model classes (002_MarsModel/src) and the repositories (003_MarsRepositoryEF/src).
+"""Writes the EF model metadata (Mars.Repository.EF/EF30BookEntities.csdl, .ssdl, .msl) and the tables part of
+EF30BookEntities.sql from the model classes (Mars.Model/src) and the repositories (Mars.Repository.EF/src).
 Entity sets are the entities of JOBS, named as the types (as the repositories' GetEntitySetName() name them); of each,
 the properties and navigation properties that some code or procedure names are mapped, keys and foreign keys always.
 Function imports are the ExecuteFunction calls with their ObjectParameters. The stored procedures part of the .sql
@@ -9,7 +9,7 @@ python3 scripts/genmeta.py"""
 import os, re, glob
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
-MODEL, REPO = os.path.join(ROOT, "002_MarsModel/src"), os.path.join(ROOT, "003_MarsRepositoryEF/src")
+MODEL, REPO = os.path.join(ROOT, "Mars.Model/src"), os.path.join(ROOT, "Mars.Repository.EF/src")
 NS, STORE = "EF30BookModel", "EF30BookModel.Store"
 PROCS = "-- Stored procedures"
 # navigation pairs the names alone do not settle: (type, reference) -> collection on the other side, or None
@@ -70,10 +70,10 @@ def classes():
 
 CLS = classes()
 # members that no code names (beside their own declaration) stay unmapped, keys and foreign keys aside
-CODE = "\n".join(PROP.sub("", read(f)) for d in ("00*", "stubs") for f in glob.glob(os.path.join(ROOT, d, "**/*.cs"), recursive=True))
+CODE = "\n".join(PROP.sub("", read(f)) for d in ("Mars*", "stubs") for f in glob.glob(os.path.join(ROOT, d, "**/*.cs"), recursive=True))
 USED = set(re.findall(r"\.(\w+)|(\w+)\s*=[^=>]|\"(\w+)[\".]", CODE))
 USED = {w for t in USED for w in t if w}
-USED |= {x for w in re.findall(r"\.(\w+)", read(os.path.join(ROOT, "003_MarsRepositoryEF/EF30BookEntities.sql")).partition(PROCS)[2]) for x in (w, w[:-3])}   # and the procedures' (X_Id: navigation X)
+USED |= {x for w in re.findall(r"\.(\w+)", read(os.path.join(ROOT, "Mars.Repository.EF/EF30BookEntities.sql")).partition(PROCS)[2]) for x in (w, w[:-3])}   # and the procedures' (X_Id: navigation X)
 
 
 def scalar(typ):
@@ -333,7 +333,7 @@ for l in links:
         S.append("ALTER TABLE `%s` ADD CONSTRAINT `%s_%s` FOREIGN KEY (`%s`) REFERENCES `%s` (`%s`);" % (l[0], l[0], x, c, x, key_of(x)))
 S.append("SET FOREIGN_KEY_CHECKS=1;")
 
-base = os.path.join(ROOT, "003_MarsRepositoryEF", "EF30BookEntities")
+base = os.path.join(ROOT, "Mars.Repository.EF", "EF30BookEntities")
 for ext, lines in (("csdl", csdl), ("ssdl", ssdl), ("msl", msl)):
     with open(base + "." + ext, "w", encoding="utf-8") as f:
         f.write("\n".join(lines) + "\n")

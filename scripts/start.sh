@@ -1,9 +1,9 @@
 #!/bin/bash
 # Starts the program on 127.0.0.1:${MARS_PORT:-8080}: builds, starts MariaDB (scripts/db.sh), fastcgi-mono-server4
-# (port ${MARS_FCGI_PORT:-9000}) with the web root 005_MarsWebAPI, and nginx; waits until a route answers.
+# (port ${MARS_FCGI_PORT:-9000}) with the web root Mars.WebAPI, and nginx; waits until a route answers.
 # `scripts/start.sh stop` stops nginx, the fastcgi server and MariaDB. Logs under run/.
 set -e; cd "$(dirname "$0")/.."
-root=$PWD; run=$root/run; web=$root/005_MarsWebAPI
+root=$PWD; run=$root/run; web=$root/Mars.WebAPI
 port=${MARS_PORT:-8080}; fcgi=${MARS_FCGI_PORT:-9000}
 
 stop() {

@@ -12,12 +12,12 @@ using MySql.Data.MySqlClient;
 namespace Mars.Tests
 {
     /// <summary>
-    /// Points the tests at the site's own settings (the key pair in 005_MarsWebAPI/App_Data) and makes the rows a test
+    /// Points the tests at the site's own settings (the key pair in Mars.WebAPI/App_Data) and makes the rows a test
     /// needs in the MariaDB that scripts/db.sh started.
     /// </summary>
     public static class TestSite
     {
-        public static readonly string WebRoot = Path.GetFullPath(Path.Combine(typeof(TestSite).Assembly.Location, "../../../../../../005_MarsWebAPI"));
+        public static readonly string WebRoot = Path.GetFullPath(Path.Combine(typeof(TestSite).Assembly.Location, "../../../../../../Mars.WebAPI"));
 
         private static readonly string Connection = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EF30BookEntities"].ConnectionString).ProviderConnectionString;
 

@@ -304,8 +304,8 @@ namespace Mars.WebAPI.Controllers
             var operationResult = new OperationResult<IList<Item_LikeDTO>>();
             if (!string.IsNullOrEmpty(memberToken) && memberToken != "0")
             {
-                var token = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberToken));
-                operationResult = bookFacade.GetLikeListByMember(token, status);
+                var memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberToken));
+                operationResult = bookFacade.GetLikeListByMember(memberid, status);
             }
             else
             {
@@ -661,19 +661,19 @@ namespace Mars.WebAPI.Controllers
                 fileUrl = physicalPath + "/" + image;
             }
 
-            Image imgTumnail;
+            Image imgThumbnail;
             using (System.IO.Stream stream = new MemoryStream(imageData))
             using (Image downloadedImage = System.Drawing.Image.FromStream(stream))
             {
-                imgTumnail = downloadedImage.GetThumbnailImage(100, 100, null, IntPtr.Zero);
+                imgThumbnail = downloadedImage.GetThumbnailImage(100, 100, null, IntPtr.Zero);
             }
 
             byte[] imageDataSmall;
-            using (imgTumnail)
-            using (var downloadedImageStream = new System.IO.MemoryStream())
+            using (imgThumbnail)
+            using (var thumbnailStream = new System.IO.MemoryStream())
             {
-                imgTumnail.Save(downloadedImageStream, ImageFormat.Jpeg);
-                imageDataSmall = downloadedImageStream.ToArray();
+                imgThumbnail.Save(thumbnailStream, ImageFormat.Jpeg);
+                imageDataSmall = thumbnailStream.ToArray();
             }
             CreatePhysicalImage(imageDataSmall, MemberImageType.Small, member_Id);
 
@@ -685,25 +685,25 @@ namespace Mars.WebAPI.Controllers
             return img;
         }
 
-        private void CreatePhysicalImage(byte[] imageData, MemberImageType Type, long memberId)
+        private void CreatePhysicalImage(byte[] imageData, MemberImageType imageType, long memberId)
         {
-            string VirtualFolderPath = System.Configuration.ConfigurationManager.AppSettings["SourceImageDirectory"] + "MemberImage/" + memberId.ToString() + ".jpg";
-            string saveFileDir = HttpContext.Current.Server.MapPath(VirtualFolderPath);
-            if (!System.IO.File.Exists(saveFileDir))
+            string virtualFilePath = System.Configuration.ConfigurationManager.AppSettings["SourceImageDirectory"] + "MemberImage/" + memberId.ToString() + ".jpg";
+            string saveFilePath = HttpContext.Current.Server.MapPath(virtualFilePath);
+            if (!System.IO.File.Exists(saveFilePath))
             {
                 if (imageData != null)
                 {
-                    System.IO.File.WriteAllBytes(saveFileDir, imageData);
+                    System.IO.File.WriteAllBytes(saveFilePath, imageData);
                 }
             }
             else
             {
                 try
                 {
-                    System.IO.File.Delete(saveFileDir);
+                    System.IO.File.Delete(saveFilePath);
                 }
                 catch { }
-                System.IO.File.WriteAllBytes(saveFileDir, imageData);
+                System.IO.File.WriteAllBytes(saveFilePath, imageData);
             }
         }
 

@@ -25,7 +25,7 @@ namespace Mars.WebAPI.Controllers
         readonly IBookFacade bookFacade = ObjectFactory.Container.GetInstance<BookFacade>();
         readonly IMemberFacade memberFacade = ObjectFactory.Container.GetInstance<MemberFacade>();
 
-        readonly ICityRepository _CityRepository =
+        readonly ICityRepository _cityRepository =
             ObjectFactory.Container.GetInstance<ICityRepository>();
         readonly IProvinceRepository _provinceRepository =
             ObjectFactory.Container.GetInstance<IProvinceRepository>();
@@ -279,7 +279,7 @@ namespace Mars.WebAPI.Controllers
                 var province = address[7] = address[7].Replace("\n", "").Trim();
 
                 var selectedCity = new City();
-                selectedCity = _CityRepository.FindBy(Convert.ToInt32(city));
+                selectedCity = _cityRepository.FindBy(Convert.ToInt32(city));
                 var selectedProvince = new Province();
                 selectedProvince = _provinceRepository.FindBy(Convert.ToInt32(province));
                 ioHeader.Desc = "";

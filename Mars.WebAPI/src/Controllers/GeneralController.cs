@@ -71,8 +71,7 @@ namespace Mars.WebAPI.Controllers
             {
                 cache.Remove(key);
             }
-            int result = 1;
-            return result;
+            return 1;
         }
     }
 }

@@ -429,8 +429,7 @@ namespace Mars.WebAPI.Controllers
         [Route("VerifyBeforeSubmit")]
         public OperationResult<string> VerifyBeforeSubmit(int bank_Id, long paymentPrice, string resCode)
         {
-            OperationResult<string> result = new OperationResult<string>();
-            return result;
+            return new OperationResult<string>();
         }
 
         [HttpGet]

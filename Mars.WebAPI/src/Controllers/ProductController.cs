@@ -638,8 +638,7 @@ namespace Mars.WebAPI.Controllers
 
         private bool isExist(string fileUrl, string imageType)
         {
-            var result = File.Exists(System.Web.Hosting.HostingEnvironment.MapPath(string.Format("{0}.{1}", fileUrl, imageType)));
-            return result;
+            return File.Exists(System.Web.Hosting.HostingEnvironment.MapPath(string.Format("{0}.{1}", fileUrl, imageType)));
         }
 
         [HttpGet]
@@ -681,8 +680,7 @@ namespace Mars.WebAPI.Controllers
 
         public static Image GetThumbnailImage(Image photo, int width, int height)
         {
-            Image img = photo.GetThumbnailImage(width, height, null, IntPtr.Zero);
-            return img;
+            return photo.GetThumbnailImage(width, height, null, IntPtr.Zero);
         }
 
         private void CreatePhysicalImage(byte[] imageData, MemberImageType imageType, long memberId)
@@ -1019,8 +1017,7 @@ namespace Mars.WebAPI.Controllers
         [Route("SendSMSAfterLogin")]
         public OperationResult SendSMSAfterLogin(string memberId)
         {
-            var operationResult = new OperationResult();
-            return operationResult;
+            return new OperationResult();
         }
 
         [HttpGet]

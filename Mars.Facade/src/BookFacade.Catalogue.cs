@@ -10,13 +10,13 @@ namespace Mars.Facade
 {
     public partial class BookFacade
     {
-        public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategortyListResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
+        public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryListResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
         {
             var rows = _itemRepository.GetCategortyListByStoreProcedure(pageNumber, GetCategoryId(categoryName), 0, sectionName, recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
             return ItemPage(rows, total, memberId);
         }
 
-        public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategortyList_NewItemsResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
+        public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryList_NewItemsResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
         {
             var rows = _itemRepository.GetCategortyList_NewItemsByStoreProcedure(pageNumber, GetCategoryId(categoryName), recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
             return ItemPage(rows, total, memberId);
@@ -28,13 +28,13 @@ namespace Mars.Facade
             return ItemPage(rows, total, memberId);
         }
 
-        public OperationResult<Tuple<IList<ItemDTO>, int>> GeItemtSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total)
+        public OperationResult<Tuple<IList<ItemDTO>, int>> GetItemSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total)
         {
             var rows = _itemRepository.GetItemSearchResultByStoreProcedure(pageNumber, searchKey, searchType, recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, searchFilter ?? "", out total);
             return ItemPage(rows, total, memberId);
         }
 
-        public OperationResult<Tuple<IList<ItemDTO>, int>> GetGiftItemtSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total)
+        public OperationResult<Tuple<IList<ItemDTO>, int>> GetGiftItemSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total)
         {
             var rows = _itemRepository.GetGiftItemSearchResultByStoreProcedure(pageNumber, searchKey, searchType, recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, searchFilter ?? "", out total);
             return ItemPage(rows, total, memberId);

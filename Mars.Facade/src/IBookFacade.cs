@@ -8,11 +8,11 @@ namespace Mars.Facade
 {
     public interface IBookFacade
     {
-        OperationResult<Tuple<IList<ItemDTO>, int>> GetCategortyListResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total);
-        OperationResult<Tuple<IList<ItemDTO>, int>> GetCategortyList_NewItemsResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total);
+        OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryListResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total);
+        OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryList_NewItemsResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total);
         OperationResult<Tuple<IList<ItemDTO>, int>> GetSubjectSearchResult(int pageNumber, int firstId, int secId, string secName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total);
-        OperationResult<Tuple<IList<ItemDTO>, int>> GeItemtSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total);
-        OperationResult<Tuple<IList<ItemDTO>, int>> GetGiftItemtSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total);
+        OperationResult<Tuple<IList<ItemDTO>, int>> GetItemSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total);
+        OperationResult<Tuple<IList<ItemDTO>, int>> GetGiftItemSearchResult(int pageNumber, int searchKey, int searchType, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, string searchFilter, int memberId, out int total);
         OperationResult<IList<ItemDTO>> GetRelatedItem(int recordCount, int Item_Id, int Edition_Id, int memberId);
         OperationResult<BookViewModel> GetBookDetailsById(int itemId, int memberId, int editionId);
         OperationResult<NoBookViewModel> GetNoBookDetailsById(int itemId, int memberId);

@@ -100,11 +100,11 @@ namespace Mars.WebAPI.Controllers
             }
             if (sectionName != "تازه ها")
             {
-                operationResult = bookFacade.GetCategortyListResult(pageNumber, categoryName, sectionName, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, memberid, out total);
+                operationResult = bookFacade.GetCategoryListResult(pageNumber, categoryName, sectionName, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, memberid, out total);
             }
             else
             {
-                operationResult = bookFacade.GetCategortyList_NewItemsResult(pageNumber, categoryName, sectionName, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, memberid, out total);
+                operationResult = bookFacade.GetCategoryList_NewItemsResult(pageNumber, categoryName, sectionName, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, memberid, out total);
             }
             return operationResult;
         }
@@ -136,7 +136,7 @@ namespace Mars.WebAPI.Controllers
             {
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
-            operationResult = bookFacade.GeItemtSearchResult(pageNumber, searchKey, searchType, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, searchFilter, memberid, out total);
+            operationResult = bookFacade.GetItemSearchResult(pageNumber, searchKey, searchType, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, searchFilter, memberid, out total);
             return operationResult;
         }
         [HttpGet]
@@ -150,7 +150,7 @@ namespace Mars.WebAPI.Controllers
             {
                 memberid = Convert.ToInt32(Cryptography.DecryptAsymmetric(memberId));
             }
-            operationResult = bookFacade.GetGiftItemtSearchResult(pageNumber, searchKey, searchType, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, searchFilter, memberid, out total);
+            operationResult = bookFacade.GetGiftItemSearchResult(pageNumber, searchKey, searchType, recordCount, sortType, sortOrder, withInventoryOnly, withMedalsOnly, searchFilter, memberid, out total);
             return operationResult;
         }
 

@@ -249,10 +249,10 @@ namespace Mars.Model
         /// </summary>
         bool HasItemByFirstSubject(int Id);
 
-        bool HasItemBySectSubject(int Id);
+        bool HasItemBySecSubject(int Id);
         /// <summary>
         /// Checks a first and second subject pair within a category.
         /// </summary>
-        bool HasItemBytSubject(int firstID, int secId, Category cat);
+        bool HasItemBySubject(int firstID, int secId, Category cat);
     }
 }

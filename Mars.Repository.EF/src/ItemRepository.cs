@@ -473,13 +473,13 @@ namespace Mars.Repository.EF
             return GetObjectSet().Any(it => it.FirstSubject.FirstSubject_Id == Id);
         }
 
-        public bool HasItemBySectSubject(int Id)
+        public bool HasItemBySecSubject(int Id)
         {
             // As above, hidden items also count.
             return GetObjectSet().Any(it => it.SecSubject.SecSubject_Id== Id);
         }
 
-        public bool HasItemBytSubject(int firstId, int secId, Category cat)
+        public bool HasItemBySubject(int firstId, int secId, Category cat)
         {
             // This check only counts items shown on the site.
             var query = GetObjectSet().Any(it => it.SecSubject.SecSubject_Id == secId && it.FirstSubject.FirstSubject_Id == firstId && it.ShowInSite == true);

@@ -49,9 +49,9 @@ namespace Mars.Infrastructure.Cryptography
                 var rsa = new RSACryptoServiceProvider(cspParams);
                 rsa.FromXmlString(strpublicKey);
                 srPub.Close();
-                var encrypted = Encoding.UTF8.GetBytes(data2Encrypt);
+                var plainBytes = Encoding.UTF8.GetBytes(data2Encrypt);
                 // false selects PKCS#1 v1.5 padding, so DecryptAsymmetric must also pass false.
-                byte[] encryptedByteArray = rsa.Encrypt(encrypted, false);
+                byte[] encryptedByteArray = rsa.Encrypt(plainBytes, false);
                 return Convert.ToBase64String(encryptedByteArray);
             }
             catch (Exception)
@@ -75,8 +75,8 @@ namespace Mars.Infrastructure.Cryptography
                 // spaces are put back as '+' before decoding.
                 var encryptedByteArray = Convert.FromBase64String(data2Decrypt.Replace(" ", "+"));
                 var srPrivate = new StreamReader(PrivateKey);
-                var strpublicKey = srPrivate.ReadToEnd();
-                rsa.FromXmlString(strpublicKey);
+                var strprivateKey = srPrivate.ReadToEnd();
+                rsa.FromXmlString(strprivateKey);
                 srPrivate.Close();
                 var decrypted = rsa.Decrypt(encryptedByteArray, false);
                 return Encoding.UTF8.GetString(decrypted);

@@ -23,7 +23,7 @@ namespace Mars.Tests
 
         private static string Token(int memberId)
         {
-            return Cryptography.EncryptASymmetric(memberId.ToString());
+            return Cryptography.EncryptAsymmetric(memberId.ToString());
         }
 
         // the controller as the sign-in service leaves it for the member

@@ -9,12 +9,12 @@ namespace Mars.Infrastructure.Helper
     {
         /// <summary>
         /// Stamps the item picture at the site-relative imagePath with the item id and saves it beside it as
-        /// "{name}_stamp{x}{ext}" (once; later calls reuse it). Returns the stamped picture's address, or
+        /// "{name}_stamp{suffix}{ext}" (once; later calls reuse it). Returns the stamped picture's address, or
         /// imagePath itself when the source picture is missing.
         /// </summary>
-        public static string SaveImageItemByStamp(string imagePath, string itemId, string x)
+        public static string SaveImageItemByStamp(string imagePath, string itemId, string suffix)
         {
-            string stampedPath = imagePath.Substring(0, imagePath.LastIndexOf('.')) + "_stamp" + x + Path.GetExtension(imagePath);
+            string stampedPath = imagePath.Substring(0, imagePath.LastIndexOf('.')) + "_stamp" + suffix + Path.GetExtension(imagePath);
             string source = HttpContext.Current != null ? HttpContext.Current.Server.MapPath(imagePath) : HostingEnvironment.MapPath(imagePath);
             string target = HttpContext.Current != null ? HttpContext.Current.Server.MapPath(stampedPath) : HostingEnvironment.MapPath(stampedPath);
             if (!File.Exists(source))

@@ -451,9 +451,9 @@ namespace Mars.Repository.EF
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<GetFirstByCat_Result>("GetFirstByCat", param);
             return query.ToList();
         }
-        public IList<GetSecondSubjectListByFirst_Result> GetSecondSubjectListByFirst(int categoryId, int FisrtId)
+        public IList<GetSecondSubjectListByFirst_Result> GetSecondSubjectListByFirst(int categoryId, int FirstId)
         {
-            var param = new[] { new ObjectParameter("CategoryId", categoryId), new ObjectParameter("firstId", FisrtId) };
+            var param = new[] { new ObjectParameter("CategoryId", categoryId), new ObjectParameter("firstId", FirstId) };
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<GetSecondSubjectListByFirst_Result>("GetSecondSubjectListByFirst", param);
             return query.ToList();
         }

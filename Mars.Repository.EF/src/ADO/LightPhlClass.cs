@@ -10,8 +10,8 @@ namespace Mars.Repository.EF.ADO
     /// </summary>
     public class LightPhlClass : BaseConnectionClass
     {
-        public LightPhlClass(string connectinString)
-            : base(connectinString)
+        public LightPhlClass(string connectionString)
+            : base(connectionString)
         {
 
         }
@@ -80,25 +80,25 @@ namespace Mars.Repository.EF.ADO
         /// Unlike the other methods, this one runs any command type and text on the caller's
         /// connection, ignoring StoredProcedureName.
         /// </summary>
-        public void ExecuteNonQuery(SqlConnection conection, CommandType commandType, string commandText, SqlParameter[] commandParameters)
+        public void ExecuteNonQuery(SqlConnection connection, CommandType commandType, string commandText, SqlParameter[] commandParameters)
         {
-            PhlClass.ExecuteNonQuery(conection, commandType, commandText, commandParameters);
+            PhlClass.ExecuteNonQuery(connection, commandType, commandText, commandParameters);
         }
-        public void ExecuteNonQuery(SqlConnection conection, CommandType commandType, string commandText)
+        public void ExecuteNonQuery(SqlConnection connection, CommandType commandType, string commandText)
         {
-            PhlClass.ExecuteNonQuery(conection, commandType, commandText);
+            PhlClass.ExecuteNonQuery(connection, commandType, commandText);
         }
 
 
-        public DataSet Run(SqlConnection conection, CommandType commandType, string commandText)
+        public DataSet Run(SqlConnection connection, CommandType commandType, string commandText)
         {
-            var result = PhlClass.ExecuteDataset(conection, commandType, commandText);
+            var result = PhlClass.ExecuteDataset(connection, commandType, commandText);
             return result;
         }
 
-        public DataSet Run(SqlConnection conection, CommandType commandType, string commandText, SqlParameter[] commandParameters)
+        public DataSet Run(SqlConnection connection, CommandType commandType, string commandText, SqlParameter[] commandParameters)
         {
-            var result = PhlClass.ExecuteDataset(conection, commandType, commandText, commandParameters);
+            var result = PhlClass.ExecuteDataset(connection, commandType, commandText, commandParameters);
             return result;
         }
         /// <summary>

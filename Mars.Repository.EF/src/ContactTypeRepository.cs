@@ -34,8 +34,7 @@ namespace Mars.Repository.EF
         {
             // Calls the GetSiteData function import, which takes no parameters.
             var result = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<SiteData>("GetSiteData");
-            var siteList = result.ToList();
-            return siteList;
+            return result.ToList();
         }
     }
 }

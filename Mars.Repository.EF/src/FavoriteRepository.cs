@@ -33,8 +33,7 @@ namespace Mars.Repository.EF
         {
             // Matches on member and item ids only; both navigation properties of the argument must
             // be set.
-            var EXIST = GetObjectSet().Any(it => it.Member.Member_Id == favorit.Member.Member_Id && it.Item.Item_Id == favorit.Item.Item_Id);
-            return EXIST;
+            return GetObjectSet().Any(it => it.Member.Member_Id == favorit.Member.Member_Id && it.Item.Item_Id == favorit.Item.Item_Id);
         }
     }
 }

@@ -37,8 +37,7 @@ namespace Mars.Repository.EF
 		/// </summary>
 		public IList<FirstSubject> GetSubjectByItemType_Id(int ItemType_id)
 		{
-			var list = GetObjectSet().Where(it => it.Items.Any(f => f.ShowInSite == true && f.ItemType.ItemType_Id == ItemType_id)).ToList();
-			return list;
+			return GetObjectSet().Where(it => it.Items.Any(f => f.ShowInSite == true && f.ItemType.ItemType_Id == ItemType_id)).ToList();
 		}
 	}
 }

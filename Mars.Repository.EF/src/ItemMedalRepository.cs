@@ -42,8 +42,7 @@ namespace Mars.Repository.EF
 		/// </summary>
 		public List<Item> getItems()
 		{
-			var list = GetObjectSet().Select(it => it.Item).Take(12).Distinct().ToList();
-			return list;
+			return GetObjectSet().Select(it => it.Item).Take(12).Distinct().ToList();
 		}
 	}
 }

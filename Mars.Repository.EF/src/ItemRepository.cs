@@ -36,8 +36,7 @@ namespace Mars.Repository.EF
             // Only the first 100 visible items by Item_Id are returned; use the paged overload to
             // reach the rest.
             var query = GetObjectSet().Where(it => it.ShowInSite == true).OrderBy(it => it.Item_Id).Take(100);
-            var trans = query.ToList();
-            return trans;
+            return query.ToList();
         }
         public IList<Item> GetAllItem(int offset, int takes)
         {
@@ -45,16 +44,14 @@ namespace Mars.Repository.EF
             // query. Example: offset 20, takes 10 returns the 21st to 30th visible items by
             // Item_Id. A takes of 0 gives an empty list.
             var query = GetObjectSet().Where(it => it.ShowInSite == true).OrderBy(it => it.Item_Id).Skip(offset).Take(takes);
-            var trans = query.ToList();
-            return trans;
+            return query.ToList();
         }
 
         public int GetCountItems()
         {
             // The count covers the same visible set that GetAllItem pages through, so it can serve
             // as the page total. The ordering has no effect on the number.
-            var query = GetObjectSet().Where(it => it.ShowInSite == true).OrderBy(it => it.Item_Id).Count();
-            return query;
+            return GetObjectSet().Where(it => it.ShowInSite == true).OrderBy(it => it.Item_Id).Count();
         }
 
         public IList<SiteSearchNormalResult> GetSearchResultByStoreProcedure(int pageNumber, string txtSearch, int typeList,
@@ -247,8 +244,7 @@ namespace Mars.Repository.EF
             // This procedure has no output count, so nothing is read back after ToList.
             var param = new[] {new ObjectParameter("txtSearch",txtSearch), new ObjectParameter("count", count) };
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<AjaxSearchResult>("SiteAjaxSearchResult", param);
-            var trans = query.ToList();
-            return trans;
+            return query.ToList();
         }
 
         public IList<ItemResult> GetCategortyListByStoreProcedure(int pageNumber,
@@ -319,8 +315,7 @@ namespace Mars.Repository.EF
             var param = new[] { new ObjectParameter("typeList",typeList),
                                        new ObjectParameter("num",recordCount)};
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<ItemResult>("GetAutoNewItem", param);
-            var trans = query != null ? query.ToList() : null;
-            return trans;
+            return query != null ? query.ToList() : null;
         }
 
         /// <summary>
@@ -332,8 +327,7 @@ namespace Mars.Repository.EF
             var param = new[] { new ObjectParameter("typeList",typeList),
                                        new ObjectParameter("num",recordCount)};
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<ItemResult>("GetAutoTopSaleItem", param);
-            var trans = query.ToList();
-            return trans;
+            return query.ToList();
         }
 
         /// <summary>
@@ -434,8 +428,7 @@ namespace Mars.Repository.EF
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<BookDetailsResult>("GetBookDetails", param);
           
             // Only the first row is used, and null comes back when the procedure returns no row.
-            var trans = query.FirstOrDefault();
-            return trans;
+            return query.FirstOrDefault();
         }
         public IList<CategoryFirstSecondSubjectListResult> GetFirstSubject(int categoryId)
         {
@@ -463,8 +456,7 @@ namespace Mars.Repository.EF
             // itself.
             var param = new[] { new ObjectParameter("count", recordCount), new ObjectParameter("item_Id", Item_Id), new ObjectParameter("edition_Id", Edition_Id) };
             var query = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<SiteSearchRelatedBookResult>("GetSiteSearchRelated", param);
-            var trans = query.ToList();
-            return trans;
+            return query.ToList();
         }
 
         public bool HasItemByFirstSubject(int Id)

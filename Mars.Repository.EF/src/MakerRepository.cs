@@ -43,9 +43,7 @@ namespace Mars.Repository.EF
             };
             var r = DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vMakerInfo>
                 ("GetMakerInfo", parameters);
-            var list = r.ToList();
-
-            return list;
+            return r.ToList();
         }
 	}
 }

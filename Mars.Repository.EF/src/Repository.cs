@@ -179,9 +179,7 @@ namespace Mars.Repository.EF
 
         public IQueryable<T> Filter(Expression<Func<T, bool>> pred)
         {
-            IQueryable<T> query = GetObjectSet().Where(pred);
-
-            return query;
+            return GetObjectSet().Where(pred);
         }
 
         /// <summary>

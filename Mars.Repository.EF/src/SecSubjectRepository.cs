@@ -37,8 +37,7 @@ namespace Mars.Repository.EF
 		/// </summary>
 		public IList<SecSubject> GetSecSubjectByFirst_IdAndItemType(int itemType_Id, int First_id)
 		{
-			var list = GetObjectSet().Where(it => it.Items.Any(f => f.ShowInSite == true && f.FirstSubject.FirstSubject_Id == First_id && f.ItemType.ItemType_Id == itemType_Id)).ToList();
-			return list;
+			return GetObjectSet().Where(it => it.Items.Any(f => f.ShowInSite == true && f.FirstSubject.FirstSubject_Id == First_id && f.ItemType.ItemType_Id == itemType_Id)).ToList();
 		}
 	}
 }

@@ -41,8 +41,7 @@ namespace Mars.Repository.EF
             var objectStorePerProduct =
                 DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vTranslatorInfo>("GetTranslatorInfo",
                                                                                                 parameter);
-            IList<vTranslatorInfo> licenseStorePerProducts = objectStorePerProduct.ToList();
-            return licenseStorePerProducts;
+            return objectStorePerProduct.ToList();
         }
     }
 }

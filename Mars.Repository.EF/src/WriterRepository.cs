@@ -42,8 +42,7 @@ namespace Mars.Repository.EF
                                     new ObjectParameter("count", count)
                                 };
             var objectStorePerProduct =DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vWriterInfo>("GetvWriterInfo", parameter);
-            IList<vWriterInfo> licenseStorePerProducts = objectStorePerProduct.ToList();
-            return licenseStorePerProducts;
+            return objectStorePerProduct.ToList();
         }
     }
 }

@@ -57,23 +57,19 @@ namespace Mars.Repository.EF.ADO
         {
             // The parameters are passed as an object array, so they go to the overload that takes
             // parameter values rather than the one that takes SqlParameter objects.
-            var result = PhlClass.ExecuteDataset(connectionstring, this.StoredProcedureName, (object[])parameters);
-            return result;
+            return PhlClass.ExecuteDataset(connectionstring, this.StoredProcedureName, (object[])parameters);
         }
         public DataSet Run(SqlConnection connection, SqlParameter[] parameters)
         {
-            var result = PhlClass.ExecuteDataset(connection, this.StoredProcedureName, (object[])parameters);
-            return result;
+            return PhlClass.ExecuteDataset(connection, this.StoredProcedureName, (object[])parameters);
         }
         public DataSet Run(string connectionstring)
         {
-            var result = PhlClass.ExecuteDataset(connectionstring, CommandType.StoredProcedure, this.StoredProcedureName);
-            return result;
+            return PhlClass.ExecuteDataset(connectionstring, CommandType.StoredProcedure, this.StoredProcedureName);
         }
         public DataSet Run(SqlConnection connection)
         {
-            var result = PhlClass.ExecuteDataset(connection, CommandType.StoredProcedure, this.StoredProcedureName);
-            return result;
+            return PhlClass.ExecuteDataset(connection, CommandType.StoredProcedure, this.StoredProcedureName);
         }
 
         /// <summary>
@@ -92,14 +88,12 @@ namespace Mars.Repository.EF.ADO
 
         public DataSet Run(SqlConnection connection, CommandType commandType, string commandText)
         {
-            var result = PhlClass.ExecuteDataset(connection, commandType, commandText);
-            return result;
+            return PhlClass.ExecuteDataset(connection, commandType, commandText);
         }
 
         public DataSet Run(SqlConnection connection, CommandType commandType, string commandText, SqlParameter[] commandParameters)
         {
-            var result = PhlClass.ExecuteDataset(connection, commandType, commandText, commandParameters);
-            return result;
+            return PhlClass.ExecuteDataset(connection, commandType, commandText, commandParameters);
         }
         /// <summary>
         /// Runs the stored procedure named here, not StoredProcedureName, inside the caller's
@@ -107,16 +101,14 @@ namespace Mars.Repository.EF.ADO
         /// </summary>
         public DataSet Run(SqlTransaction transaction, string storedProcedureName, SqlParameter[] commandParameters)
         {
-            var result = PhlClass.ExecuteDataset(transaction, CommandType.StoredProcedure, storedProcedureName, commandParameters);
-            return result;
+            return PhlClass.ExecuteDataset(transaction, CommandType.StoredProcedure, storedProcedureName, commandParameters);
         }
         /// <summary>
         /// Returns an open reader, and the caller must dispose it to release the connection.
         /// </summary>
         public SqlDataReader Run(SqlParameter[] parameters)
         {
-            var result = PhlClass.ExecuteReader(ConnectionString, CommandType.StoredProcedure, this.StoredProcedureName, parameters);
-            return result;
+            return PhlClass.ExecuteReader(ConnectionString, CommandType.StoredProcedure, this.StoredProcedureName, parameters);
         }
 
         /// <summary>
@@ -125,18 +117,15 @@ namespace Mars.Repository.EF.ADO
         /// </summary>
         public object RunScalar(SqlTransaction transaction, SqlParameter[] parameters)
         {
-            var result = PhlClass.ExecuteScalar(transaction, this.StoredProcedureName, (object[])parameters);
-            return result;
+            return PhlClass.ExecuteScalar(transaction, this.StoredProcedureName, (object[])parameters);
         }
         public object RunScalar(SqlTransaction transaction, string storedProcedureName, SqlParameter[] parameters)
         {
-            var result = PhlClass.ExecuteScalar(transaction, storedProcedureName, (object[])parameters);
-            return result;
+            return PhlClass.ExecuteScalar(transaction, storedProcedureName, (object[])parameters);
         }
         public object RunScalar(string connectionstring, SqlParameter[] parameters)
         {
-            var result = PhlClass.ExecuteScalar(connectionstring, this.StoredProcedureName, (object[])parameters);
-            return result;
+            return PhlClass.ExecuteScalar(connectionstring, this.StoredProcedureName, (object[])parameters);
         }
         /// <summary>
         /// Used only by the Run overloads that take no parameters argument.

@@ -474,10 +474,10 @@ namespace Mars.Repository.EF
         public bool HasItemBytSubject(int firstId, int secId, Category cat)
         {
             // This check only counts items shown on the site.
-            var query = GetObjectSet().Any(it => it.SecSubject.SecSubject_Id == secId && it.FirstSubject.FirstSubject_Id == firstId && it.ShowInSite == true);
+            var hasSubjectItems = GetObjectSet().Any(it => it.SecSubject.SecSubject_Id == secId && it.FirstSubject.FirstSubject_Id == firstId && it.ShowInSite == true);
             // The language check defaults to true, so a null category, or one without Desc, leaves
             // only the first check in force.
-            var query1 = true;
+            var hasLanguageItems = true;
             if (cat != null && cat.Desc != null)
             {
                
@@ -494,13 +494,13 @@ namespace Mars.Repository.EF
                     var langId = cat.Table_Id.Split(',').Select(int.Parse).ToList();
                     // The list is sent into the query as an IN filter, so only items in one of
                     // those languages satisfy this check.
-                    query1 = GetObjectSet().Any(it => it.SecSubject.SecSubject_Id == secId && it.FirstSubject.FirstSubject_Id == firstId && it.ShowInSite == true&& langId.Contains(it.Language.Language_Id));
+                    hasLanguageItems = GetObjectSet().Any(it => it.SecSubject.SecSubject_Id == secId && it.FirstSubject.FirstSubject_Id == firstId && it.ShowInSite == true&& langId.Contains(it.Language.Language_Id));
                 }
             }
            
             // Both checks must hold; a language category with no matching language fails even when
             // the subject pair has visible items.
-            return query && query1;
+            return hasSubjectItems && hasLanguageItems;
         }
     }
 }

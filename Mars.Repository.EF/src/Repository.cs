@@ -44,12 +44,12 @@ namespace Mars.Repository.EF
                 if (sqlConnectivityHandler == null)
                 {
                     IDataContextStorageContainer cs = DataContextStorageFactory.CreateStorageContainer();
-                    String sqlConnection = cs.Get30BookModelConnectionString();
+                    String connectionString = cs.Get30BookModelConnectionString();
 
-                    if (string.IsNullOrEmpty(sqlConnection))
+                    if (string.IsNullOrEmpty(connectionString))
                         throw new Exception("Must be Override SqlConnectioString befor Use Ge30BookModelConnectionString!");
 
-                    sqlConnectivityHandler = new LightPhlClass(sqlConnection);
+                    sqlConnectivityHandler = new LightPhlClass(connectionString);
                 }
                 return sqlConnectivityHandler;
             }

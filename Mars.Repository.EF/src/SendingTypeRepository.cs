@@ -40,7 +40,7 @@ namespace Mars.Repository.EF
         public int CalculatePostCost(int sendingWeightType_Id, int distanceType_Id, int totalWeight, out string cost)
         {
             //Create parameters
-            var sendingWeightType_IdP = new ObjectParameter[]
+            var parameters = new ObjectParameter[]
                                         {
                                             new ObjectParameter("sendingWeightType_Id", sendingWeightType_Id),
                                             new ObjectParameter("distanceType_Id", distanceType_Id),
@@ -50,11 +50,11 @@ namespace Mars.Repository.EF
 
 
             //Call function
-            DataContextFactory.Get30BookModelDataContext().ExecuteFunction("CalculatePostCost", sendingWeightType_IdP);
+            DataContextFactory.Get30BookModelDataContext().ExecuteFunction("CalculatePostCost", parameters);
 
             // Index 3 is the "cost" output parameter, so reordering the array changes which value
             // is read here.
-            cost = sendingWeightType_IdP[3].Value.ToString();
+            cost = parameters[3].Value.ToString();
 
         
             // An empty value or "0" both give 0. Any other value must be a whole number, or

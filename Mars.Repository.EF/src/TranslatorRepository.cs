@@ -38,10 +38,10 @@ namespace Mars.Repository.EF
         public IList<vTranslatorInfo> GetTranslatorWithInfoByStoreProcedure(int count)
         {
             var parameter = new ObjectParameter[] {new ObjectParameter("count", count)};
-            var objectStorePerProduct =
+            var result =
                 DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vTranslatorInfo>("GetTranslatorInfo",
                                                                                                 parameter);
-            return objectStorePerProduct.ToList();
+            return result.ToList();
         }
     }
 }

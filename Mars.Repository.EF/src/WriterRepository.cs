@@ -41,8 +41,8 @@ namespace Mars.Repository.EF
                                 {
                                     new ObjectParameter("count", count)
                                 };
-            var objectStorePerProduct =DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vWriterInfo>("GetvWriterInfo", parameter);
-            return objectStorePerProduct.ToList();
+            var result =DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vWriterInfo>("GetvWriterInfo", parameter);
+            return result.ToList();
         }
     }
 }

@@ -44,12 +44,12 @@ namespace Mars.Repository.EF
                 if (sqlConnectivityHandler == null)
                 {
                     IDataContextStorageContainer cs = DataContextStorageFactory.CreateStorageContainer();
-                    String sqlConnection = cs.Get30BookModelConnectionString();
+                    String connectionString = cs.Get30BookModelConnectionString();
 
-                    if (string.IsNullOrEmpty(sqlConnection))
+                    if (string.IsNullOrEmpty(connectionString))
                         throw new Exception("Must be Override SqlConnectioString befor Use Ge30BookModelConnectionString!");
 
-                    sqlConnectivityHandler = new LightPhlClass(sqlConnection);
+                    sqlConnectivityHandler = new LightPhlClass(connectionString);
                 }
                 return sqlConnectivityHandler;
             }
@@ -179,9 +179,7 @@ namespace Mars.Repository.EF
 
         public IQueryable<T> Filter(Expression<Func<T, bool>> pred)
         {
-            IQueryable<T> query = GetObjectSet().Where(pred);
-
-            return query;
+            return GetObjectSet().Where(pred);
         }
 
         /// <summary>

@@ -38,11 +38,10 @@ namespace Mars.Repository.EF
         public IList<vTranslatorInfo> GetTranslatorWithInfoByStoreProcedure(int count)
         {
             var parameter = new ObjectParameter[] {new ObjectParameter("count", count)};
-            var objectStorePerProduct =
+            var result =
                 DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vTranslatorInfo>("GetTranslatorInfo",
                                                                                                 parameter);
-            IList<vTranslatorInfo> licenseStorePerProducts = objectStorePerProduct.ToList();
-            return licenseStorePerProducts;
+            return result.ToList();
         }
     }
 }

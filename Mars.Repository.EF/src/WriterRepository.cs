@@ -41,9 +41,8 @@ namespace Mars.Repository.EF
                                 {
                                     new ObjectParameter("count", count)
                                 };
-            var objectStorePerProduct =DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vWriterInfo>("GetvWriterInfo", parameter);
-            IList<vWriterInfo> licenseStorePerProducts = objectStorePerProduct.ToList();
-            return licenseStorePerProducts;
+            var result =DataContextFactory.Get30BookModelDataContext().ExecuteFunction<vWriterInfo>("GetvWriterInfo", parameter);
+            return result.ToList();
         }
     }
 }

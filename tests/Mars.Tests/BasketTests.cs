@@ -23,7 +23,7 @@ namespace Mars.Tests
 
         private static string Token(int memberId)
         {
-            return Cryptography.EncryptAsymmetric(memberId.ToString());
+            return Cryptography.EncryptASymmetric(memberId.ToString());
         }
 
         // the controller as the sign-in service leaves it for the member

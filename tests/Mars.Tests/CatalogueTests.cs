@@ -20,7 +20,7 @@ namespace Mars.Tests
         private static int Member(out string token)
         {
             var memberId = TestSite.Insert("insert into Member (UserName) values (@p0)", TestSite.Unique("user"));
-            token = Cryptography.EncryptAsymmetric(memberId.ToString());
+            token = Cryptography.EncryptASymmetric(memberId.ToString());
             return memberId;
         }
 

@@ -39,7 +39,7 @@ namespace Mars.Tests
         {
             var memberId = TestSite.Insert("insert into Member (UserName, Name) values (@p0, 'مریم')", TestSite.Unique("user"));
             var itemId = TestSite.Insert("insert into Item (Name, AdminScore, ShowInSite) values ('کتاب', 0, 1)");
-            var quote = new QuoteOfBookDTO { Quote = TestSite.Unique("q"), Item_Id = itemId, EncryptMember_Id = Cryptography.EncryptAsymmetric(memberId.ToString()) };
+            var quote = new QuoteOfBookDTO { Quote = TestSite.Unique("q"), Item_Id = itemId, EncryptMember_Id = Cryptography.EncryptASymmetric(memberId.ToString()) };
 
             Assert.True(new ProductController().SaveQuoteOfBook(quote).Success);
             var mine = new ProductController().GetQuoteListByMember(quote.EncryptMember_Id).Result.Single();
@@ -61,7 +61,7 @@ namespace Mars.Tests
         [Fact]
         public void Quotes_AnswerTheirErrors()
         {
-            var quote = new QuoteOfBookDTO { Quote = "", Item_Id = -1, EncryptMember_Id = Cryptography.EncryptAsymmetric("-1") };
+            var quote = new QuoteOfBookDTO { Quote = "", Item_Id = -1, EncryptMember_Id = Cryptography.EncryptASymmetric("-1") };
 
             Assert.Equal(new[] { "Quote Text Required", "کتابی با این مشخصات وجود ندارد", "کاربری با این مشخصات وجود ندارد" }, new ProductController().SaveQuoteOfBook(quote).Errors.Select(it => it.Description));
             Assert.Equal("جمله ای با این مشخصات وجود ندارد", new ProductController().LikeQuoteOfBook(new QuoteOfBookDTO { Quote_Id = -1 }).Errors.Single().Description);

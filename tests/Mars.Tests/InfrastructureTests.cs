@@ -7,9 +7,9 @@ namespace Mars.Tests
     public class InfrastructureTests
     {
         [Fact]
-        public void EncryptAsymmetric_RoundTripsThroughDecrypt()
+        public void EncryptASymmetric_RoundTripsThroughDecrypt()
         {
-            var token = Cryptography.EncryptAsymmetric("1234");
+            var token = Cryptography.EncryptASymmetric("1234");
 
             Assert.NotEqual("", token);
             Assert.Equal("1234", Cryptography.DecryptAsymmetric(token));

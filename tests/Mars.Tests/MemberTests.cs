@@ -19,7 +19,7 @@ namespace Mars.Tests
         private static int NewMember(out string token)
         {
             var id = TestSite.Insert("insert into Member (Name, Email, UserName, Password) values ('مریم', @p0, @p0, 'hash-of-password')", TestSite.Unique("m") + "@site.ir");
-            token = Cryptography.EncryptAsymmetric(id.ToString());
+            token = Cryptography.EncryptASymmetric(id.ToString());
             return id;
         }
 
@@ -150,7 +150,7 @@ namespace Mars.Tests
         [Fact]
         public void MemberInfo_OfAnUnknownMemberToken_IsRefused()
         {
-            var token = Cryptography.EncryptAsymmetric("987654321");
+            var token = Cryptography.EncryptASymmetric("987654321");
 
             Assert.Equal("کاربری با این مشخصات وجود ندارد", new ProductController().GetMemberInfo(token).Errors.Single().Description);
             Assert.False(new ProductController().UpdateMemberInfo(new MemberDTO { MemberToken = token }).Success);
@@ -159,7 +159,7 @@ namespace Mars.Tests
         [Fact]
         public void GetMemberImage_OfAMemberWithoutAPicture_IsTheDefaultPicture()
         {
-            Assert.Equal("/Images/MemberImage/All.png", new ProductController().GetMemberImage(Cryptography.EncryptAsymmetric("42")));
+            Assert.Equal("/Images/MemberImage/All.png", new ProductController().GetMemberImage(Cryptography.EncryptASymmetric("42")));
         }
 
         [Fact]

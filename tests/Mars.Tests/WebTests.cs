@@ -38,14 +38,14 @@ namespace Mars.Tests
         [Fact]
         public void CheckCorrectCaptchaCode_ComparesTheDecryptedCode()
         {
-            var digitCode = Cryptography.EncryptAsymmetric("4821");
+            var digitCode = Cryptography.EncryptASymmetric("4821");
 
             Assert.Equal("کد امنیتی وارد شده صحیح نمی باشد.", new GeneralController().CheckCorrectCaptchaCode("4822", digitCode).Errors[0].Description);
             Assert.True(new GeneralController().CheckCorrectCaptchaCode("4821", digitCode).Result);
             Assert.False(new GeneralController().CheckCorrectCaptchaCode("4821", digitCode.Replace("+", " ")).Success);
             Assert.False(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
 
-            digitCode = Cryptography.EncryptAsymmetric("4821");
+            digitCode = Cryptography.EncryptASymmetric("4821");
             Assert.False(new ProductController().CheckCorrectCaptchaCode("4822", digitCode).Result);
             Assert.True(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);
             Assert.False(new ProductController().CheckCorrectCaptchaCode("4821", digitCode).Result);

@@ -39,7 +39,7 @@ namespace Mars.Infrastructure.Cryptography
         /// PublicKey holds a file path to an RSA key in XML form, not the key itself. Any failure,
         /// such as a missing file or input too long for one RSA block, returns an empty string.
         /// </summary>
-        public static string EncryptAsymmetric(string data2Encrypt)
+        public static string EncryptASymmetric(string data2Encrypt)
         {
             try
             {

@@ -12,13 +12,13 @@ namespace Mars.Facade
     {
         public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryListResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
         {
-            var rows = _itemRepository.GetCategortyListByStoreProcedure(pageNumber, GetCategoryId(categoryName), 0, sectionName, recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
+            var rows = _itemRepository.GetCategoryListByStoreProcedure(pageNumber, GetCategoryId(categoryName), 0, sectionName, recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
             return ItemPage(rows, total, memberId);
         }
 
         public OperationResult<Tuple<IList<ItemDTO>, int>> GetCategoryList_NewItemsResult(int pageNumber, string categoryName, string sectionName, int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, int memberId, out int total)
         {
-            var rows = _itemRepository.GetCategortyList_NewItemsByStoreProcedure(pageNumber, GetCategoryId(categoryName), recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
+            var rows = _itemRepository.GetCategoryList_NewItemsByStoreProcedure(pageNumber, GetCategoryId(categoryName), recordCount, sortType ?? "", sortOrder, withInventoryOnly, withMedalsOnly, out total);
             return ItemPage(rows, total, memberId);
         }
 
@@ -95,14 +95,14 @@ namespace Mars.Facade
         public OperationResult<IList<ItemDTO>> GetNewItemByCat(string sectionName, int memberId)
         {
             int total;
-            var rows = _itemRepository.GetCategortyList_NewItemsByStoreProcedure(1, GetCategoryId(sectionName), Static.DefRecordCount, "", false, false, false, out total);
+            var rows = _itemRepository.GetCategoryList_NewItemsByStoreProcedure(1, GetCategoryId(sectionName), Static.DefRecordCount, "", false, false, false, out total);
             return new OperationResult<IList<ItemDTO>> { Result = ToItemDTOs(rows, memberId) };
         }
 
         public OperationResult<IList<ItemDTO>> GetCalender(string sectionName, int memberId)
         {
             int total;
-            var rows = _itemRepository.GetCategortyListByStoreProcedure(1, 0, 0, sectionName ?? "", Static.DefRecordCount, "", false, false, false, out total);
+            var rows = _itemRepository.GetCategoryListByStoreProcedure(1, 0, 0, sectionName ?? "", Static.DefRecordCount, "", false, false, false, out total);
             return new OperationResult<IList<ItemDTO>> { Result = ToItemDTOs(rows, memberId) };
         }
 
@@ -118,7 +118,7 @@ namespace Mars.Facade
         {
             int total;
             var details = _sectionDetailRepository.GetSectionDetailBySectionType(sectionType);
-            var rows = _itemRepository.GetCategortyListByStoreProcedure(1, 0, (int)sectionType, "", details.Count, "", false, false, false, out total);
+            var rows = _itemRepository.GetCategoryListByStoreProcedure(1, 0, (int)sectionType, "", details.Count, "", false, false, false, out total);
             var items = details.Where(d => d.Item != null).Join(rows, d => d.Item.Item_Id, r => r.Item_Id, (d, r) =>
             {
                 var item = Fill<SectionDetailDTO>(r);
@@ -227,7 +227,7 @@ namespace Mars.Facade
             return sections.Select(s => new SectionDTO
             {
                 Section_Id = s.Section_Id, SectionName = s.SectionName,
-                Items = ToItemDTOs(_itemRepository.GetCategortyListByStoreProcedure(1, 0, s.Section_Id, "", s.MaxItem ?? Static.DefRecordCount, "", false, false, false, out total), memberId)
+                Items = ToItemDTOs(_itemRepository.GetCategoryListByStoreProcedure(1, 0, s.Section_Id, "", s.MaxItem ?? Static.DefRecordCount, "", false, false, false, out total), memberId)
             }).ToList();
         }
 

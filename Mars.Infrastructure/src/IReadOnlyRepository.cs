@@ -27,12 +27,12 @@ namespace Mars.Infrastructure
         /// skip and take work as page offset and size, for example skip 20 with take 10 gives items
         /// 21 to 30.
         /// </summary>
-        IEnumerable<T> Paging(string sortKey, bool isAscendeing, int skip, int take);
+        IEnumerable<T> Paging(string sortKey, bool isAscending, int skip, int take);
 
         /// <summary>
         /// This overload takes its parameters in a different order from the one above.
         /// </summary>
-        IEnumerable<T> Paging(Expression<Func<T, bool>> pred, bool isAscendeing, string sortKey, int skip, int take);
+        IEnumerable<T> Paging(Expression<Func<T, bool>> pred, bool isAscending, string sortKey, int skip, int take);
 
         int Count();
         #endregion

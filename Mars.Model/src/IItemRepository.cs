@@ -105,7 +105,7 @@ namespace Mars.Model
         /// <summary>
         /// Category list, narrowed by section id and name.
         /// </summary>
-        IList<ItemResult> GetCategortyListByStoreProcedure(int pageNumber
+        IList<ItemResult> GetCategoryListByStoreProcedure(int pageNumber
             , int categoryId
             , int sectionId
             , string sectionName
@@ -132,7 +132,7 @@ namespace Mars.Model
         /// <summary>
         /// New items within one category.
         /// </summary>
-        IList<ItemResult> GetCategortyList_NewItemsByStoreProcedure(int pageNumber
+        IList<ItemResult> GetCategoryList_NewItemsByStoreProcedure(int pageNumber
             , int categoryId
             , int recordCount
             , string sortType
@@ -144,7 +144,7 @@ namespace Mars.Model
         /// <summary>
         /// Best sellers within one category.
         /// </summary>
-        IList<ItemResult> GetCategortyList_TopSaleItemsByStoreProcedure(int pageNumber
+        IList<ItemResult> GetCategoryList_TopSaleItemsByStoreProcedure(int pageNumber
             , int categoryId
             , int recordCount
             , string sortType

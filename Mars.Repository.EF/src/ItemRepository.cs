@@ -247,7 +247,7 @@ namespace Mars.Repository.EF
             return query.ToList();
         }
 
-        public IList<ItemResult> GetCategortyListByStoreProcedure(int pageNumber,
+        public IList<ItemResult> GetCategoryListByStoreProcedure(int pageNumber,
                                 int categoryId, int sectionId, string sectionName,
                                 int recordCount, string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, out int countResult)
         {
@@ -319,7 +319,7 @@ namespace Mars.Repository.EF
         }
 
         /// <summary>
-        /// ตารางหนังสือ top ขาย ใหม่
+        /// جدول کتابهای top فروش جدید
         /// </summary>
         public IList<ItemResult> GetAutoTopSaleItemResultByStoreProcedure(int typeList, int recordCount)
         {
@@ -331,10 +331,10 @@ namespace Mars.Repository.EF
         }
 
         /// <summary>
-        /// new item หน้าในหมวด
+        /// new item صفحه دسته
         /// </summary>
 
-        public IList<ItemResult> GetCategortyList_NewItemsByStoreProcedure(int pageNumber,
+        public IList<ItemResult> GetCategoryList_NewItemsByStoreProcedure(int pageNumber,
                                 int categoryId, int recordCount,
                                 string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, out int countResult)
         {
@@ -354,10 +354,10 @@ namespace Mars.Repository.EF
         }
 
         /// <summary>
-        ///  Top item หน้าในหมวด
+        ///  Top item صفحه دسته
         /// </summary>
 
-        public IList<ItemResult> GetCategortyList_TopSaleItemsByStoreProcedure(int pageNumber,
+        public IList<ItemResult> GetCategoryList_TopSaleItemsByStoreProcedure(int pageNumber,
                                 int categoryId, int recordCount,
                                 string sortType, bool sortOrder, bool withInventoryOnly, bool withMedalsOnly, out int countResult)
         {
@@ -376,7 +376,7 @@ namespace Mars.Repository.EF
             return trans;
         }
         /// <summary>
-        ///  หน้าลดราคา
+        ///  صفحه تخفیف
         /// </summary>
         public IList<ItemResult> GetDiscountItems(int pageNumber, int mindiscount, string currentDate, string currentTime,
             int recordCount, string sortType, bool sortOrder

@@ -186,20 +186,20 @@ namespace Mars.Repository.EF
         /// Takes its arguments in a different order from the overload it calls, and applies no
         /// filter.
         /// </summary>
-        public IEnumerable<T> Paging(string sortKey, bool isAscendeing, int skip, int take)
+        public IEnumerable<T> Paging(string sortKey, bool isAscending, int skip, int take)
         {
-            return Paging(null, isAscendeing, sortKey, skip, take);
+            return Paging(null, isAscending, sortKey, skip, take);
         }
 
         /// <summary>
         /// sortKey is a property name given as a string; the sort runs before Skip and Take so the
         /// pages come out in a stable order.
         /// </summary>
-        public IEnumerable<T> Paging(Expression<Func<T, bool>> pred, bool isAscendeing, string sortKey, int skip, int take)
+        public IEnumerable<T> Paging(Expression<Func<T, bool>> pred, bool isAscending, string sortKey, int skip, int take)
         {
             IQueryable<T> query = (pred == null ? GetObjectSet() : GetObjectSet().Where(pred));
 
-            if (isAscendeing)
+            if (isAscending)
             {
                 return query.OrderBy(sortKey).Skip(skip).Take(take).ToList();
             }

@@ -15,7 +15,7 @@ namespace Mars.Repository.EF
     /// Base class for the repositories: adding, attaching and removing are registered with the unit
     /// of work, and the Persist methods apply them to the shared ObjectContext.
     /// </summary>
-    public abstract class Repository<T, EntityKey>
+    public abstract class Repository<T, TId>
         : IUnitOfWorkRepository
         where T : class, IAggregateRoot
     {
@@ -27,7 +27,7 @@ namespace Mars.Repository.EF
 
         public abstract string GetEntitySetName();
 
-        public abstract T FindBy(EntityKey Id);
+        public abstract T FindBy(TId Id);
 
         #endregion
 
